@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class AnimatorBinder : MonoBehaviour {
+
+	public KontrolaAnimacijaTusiranje kontrolaAnimacijaTusiranje;
+	
+	void Start () {
+	}
+
+	void Update () {
+	}
+}

@@ -1,0 +1,14 @@
+using UnityEngine;
+
+[ExecuteInEditMode]
+public class OsveziTeksture : MonoBehaviour {
+    public Texture2D tekturaZaNokti, tekturaZaNoktiBezStikera, tekturaMaskaZaGlitter;
+    
+    void Start() {
+    }
+
+    public void Refresh() {
+        
+	}
+    	
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+public class ScaleScript : MonoBehaviour {
+
+    private float tempScale;
+
+    void Start () {
+    }
+
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class PodesavanjeModelaTusiranje : MonoBehaviour {
+
+	void Start () 
+	{
+	}
+
+}

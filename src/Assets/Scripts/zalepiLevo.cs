@@ -1,0 +1,13 @@
+using UnityEngine;
+
+public class zalepiLevo : MonoBehaviour {
+
+	public Camera GlavnaKamera;
+	private float xPoz;
+
+	void OnEnable () 
+	{
+		xPoz =  GlavnaKamera.ScreenToWorldPoint (new Vector3 (0, 0, 0)).x;
+		transform.position = new Vector3 (xPoz, transform.position.y, transform.position.z);
+	}
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class HolderNestajuKadSkocis : MonoBehaviour {
+
+    
+
+    public void NamestiNaPoziciji(Vector3 Pozicija, int pomoc)     //namesta na poziciju
+    {
+        int i = 0;
+        while (transform.GetChild(i).gameObject.activeInHierarchy) //nadje prvi neaktivan
+        {
+            i++;
+        }
+        //postavlja potrebne stvari
+        transform.GetChild(i).position = Pozicija;
+        transform.GetChild(i).gameObject.SetActive(true);
+        
+    }
+}

@@ -1,0 +1,29 @@
+using UnityEngine;
+
+public class Prati : MonoBehaviour
+{
+
+    public Transform Kuche;
+    public Transform Paralax;
+    Vector3 GdeParalax;
+    float prethodnaPoz;
+    bool pomeri = true;
+    // Use this for initialization
+    void Start()
+    {
+
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        Vector3 pozicija = Kuche.position;
+        if ((pozicija.y + 0.5f > transform.position.y))
+        {
+            transform.position = new Vector3(transform.position.x, Kuche.position.y + 0.5f, transform.position.z);
+        }
+
+        Paralax.Translate(0, (prethodnaPoz - transform.position.y) / 2, 0);
+        prethodnaPoz = transform.position.y;
+    }
+}

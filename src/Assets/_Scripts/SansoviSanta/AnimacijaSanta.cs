@@ -1,0 +1,12 @@
+using UnityEngine;
+
+public class AnimacijaSanta : MonoBehaviour {
+
+    public KutijaKontrola kutija;
+	
+	public void PaoPoklon()
+    {
+        kutija.PoklonPaoNaZemlju();
+    }
+	
+}

@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class PodesiMaterijaleModelPasPranjeZuba : MonoBehaviour {
+
+	public Material skinMaterijal;
+	public Material okoMaterijal;
+
+	void OnEnable () {
+		
+	}
+}

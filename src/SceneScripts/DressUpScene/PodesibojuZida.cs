@@ -1,0 +1,9 @@
+using UnityEngine;
+
+public class PodesibojuZida : MonoBehaviour {
+	
+	// Use this for initialization
+	void Start () {
+		GetComponent<SpriteRenderer> ().color = DressBathRoom.bojaZaKupatilo;
+	}
+}

@@ -1,0 +1,349 @@
+using UnityEngine;
+
+public class BuyFullGameEkran : MonoBehaviour {
+	public GameObject[] costumesOut;
+	public GameObject[] costumesHairs;
+	public GameObject[] OutFit;
+	
+	public GameObject[] Naocare;
+	public GameObject[] Kape;
+	
+	public KontrolaProtokaKrozEkrane kontrolaProtoka;
+	public KontrolaZvuka kojiZvuk;
+	public Camera HudCamera;
+	private string imePromenljiveAnimatora="BrojAnimacije";
+	private string rez2dKamera=string.Empty;
+	
+	private string pom=string.Empty;
+	private Komunikacija kom;
+	public GameObject BuyDugme;
+	public GameObject efekat;
+	
+	private int brojac=0;
+	
+	void OnEnable()
+	{
+		efekat.SetActive(false);
+		if(GameObject.Find("Komunikacija")!=null)
+		{
+			kom=GameObject.Find("Komunikacija").GetComponent<Komunikacija>();
+		}
+		
+		InvokeRepeating("MenjajStajlinege",0.5f,1.5f);
+		if(BuyDugme.GetComponent<Animator>()!=null)
+		{
+			BuyDugme.GetComponent<Animator>().SetBool("treperiDugme",true);
+		}
+	}
+	
+	
+	void UpaliKostim(int kostim)
+	{
+		for(int i=0;i<OutFit.Length;i++)
+				{
+					OutFit[i].SetActive(false);
+				}
+		
+		for(int i=0;i<Naocare.Length;i++)
+				{
+					Naocare[i].SetActive(false);
+				}
+		for(int i=0;i<Kape.Length;i++)
+				{
+					Kape[i].SetActive(false);
+				}
+				
+		for(int i=0;i<costumesOut.Length;i++)
+		{
+			costumesOut[i].SetActive(false);
+			costumesHairs[i].SetActive(false);
+		}
+		costumesOut[kostim].SetActive(true);
+		costumesHairs[kostim].SetActive(true);		
+	}
+	
+	void UpaliOutfit(int outfit)
+	{
+		for(int i=0;i<costumesOut.Length;i++)
+		{
+			costumesOut[i].SetActive(false);
+			costumesHairs[i].SetActive(false);
+		}
+		for(int i=0;i<OutFit.Length;i++)
+		{
+			OutFit[i].SetActive(false);
+		}
+		
+		if(outfit!=-1)
+		{
+			OutFit[outfit].SetActive(true);
+		}
+	}
+	
+	
+	void UpaliKapu(int kapa)
+	{
+		for(int i=0;i<costumesOut.Length;i++)
+		{
+			costumesOut[i].SetActive(false);
+			costumesHairs[i].SetActive(false);
+		}
+		
+		for(int i=0;i<Kape.Length;i++)
+		{
+			Kape[i].SetActive(false);
+		}
+		
+		if(kapa!=-1)
+		{
+			Kape[kapa].SetActive(true);
+		}
+	}
+	
+	void UpaliNaocare(int naocare)
+	{
+		for(int i=0;i<costumesOut.Length;i++)
+		{
+			costumesOut[i].SetActive(false);
+			costumesHairs[i].SetActive(false);
+		}
+		for(int i=0;i<Naocare.Length;i++)
+		{
+			Naocare[i].SetActive(false);
+		}
+		if(naocare!=-1)
+		{
+			Naocare[naocare].SetActive(true);
+		}
+	}
+	
+	
+	void MenjajStajlinege()
+	{
+		efekat.SetActive(false);
+		if(brojac==0)
+		{
+			UpaliKostim(0);
+		}
+		else if(brojac==1)
+		{
+			UpaliKostim(1);
+		}
+		else if(brojac==2)
+		{
+			UpaliKostim(2);
+		}
+		else if(brojac==3)
+		{
+			UpaliOutfit(0);
+			UpaliKapu(1);
+			UpaliNaocare(0);
+		}
+		else if(brojac==4)
+		{
+			UpaliOutfit(1);
+			UpaliKapu(0);
+			UpaliNaocare(1);
+			
+		}
+		else if(brojac==5)
+		{
+			UpaliOutfit(2);
+			UpaliKapu(-1);
+			UpaliNaocare(-1);
+			
+		}
+		else if(brojac==6)
+		{
+			UpaliOutfit(3);
+			UpaliKapu(2);
+			
+			
+			brojac=-1;
+		}
+		
+		brojac++;
+		efekat.SetActive(true);
+		
+	}
+
+	// Update is called once per frame
+	void Update () {
+		if(Input.GetKeyUp(KeyCode.Escape))
+		{
+			if(Komunikacija.Chartboost)
+			{
+					if(GameObject.Find("Komunikacija")!= null)
+						GameObject.Find("Komunikacija").SendMessage("SkloniChartboost");						
+			}
+			else if(ShopZaCoinsEkran.buyFullGameIzShopa)
+			{
+				ShopZaCoinsEkran.buyFullGameIzShopa=false;
+				kontrolaProtoka.UpaliShopZaCoins();
+			}
+			else if(DecorDnevnaSoba.buyFullGameIzDecorDnevne)
+			{
+				DecorDnevnaSoba.buyFullGameIzDecorDnevne=false;
+				Debug.Log("Upali DecorDnevna iz BuyFullGame");
+				kontrolaProtoka.UpaliPrethodnuSobu();
+			}
+			else
+			{
+				kontrolaProtoka.UpaliPrethodnuSobu();
+			}
+		}
+		
+		if(Input.GetMouseButtonDown(0))
+		{
+			rez2dKamera=RaycastFunct2DCamera(Input.mousePosition);
+			AnimacijaDugmeta(rez2dKamera,0);
+		}
+		else if(Input.GetMouseButtonUp(0))
+		{
+			string provera;
+			provera=RaycastFunct2DCamera(Input.mousePosition);
+			
+			if(rez2dKamera==provera)
+				KlikNa2DObjekat(provera);	
+				
+			AnimacijaDugmeta(rez2dKamera,1);	
+		}
+	}
+	
+	void KlikNa2DObjekat(string imeObjekta)
+	{
+		kojiZvuk.PustiZvuk(0);
+		
+		if(imeObjekta=="xDugmeBuyFullGame")
+		{
+			if(ShopZaCoinsEkran.buyFullGameIzShopa)
+			{
+				ShopZaCoinsEkran.buyFullGameIzShopa=false;
+				kontrolaProtoka.UpaliShopZaCoins();
+			}
+			else if(DecorDnevnaSoba.buyFullGameIzDecorDnevne)
+			{
+				DecorDnevnaSoba.buyFullGameIzDecorDnevne=false;
+				kontrolaProtoka.UpaliPrethodnuSobu();
+			}
+			else if(DressUpSoba.buyFullGameIzDressUp)
+			{
+				DressUpSoba.buyFullGameIzDressUp=false;
+				kontrolaProtoka.UpaliPrethodnuSobu();
+			}
+			else
+			{
+				kontrolaProtoka.UpaliPrethodnuSobu();
+			}
+			
+			
+			
+		}
+		else if(imeObjekta=="BuyFullGameDugme")
+		{
+			
+			if(Komunikacija.prikaziSpecial)
+			{
+				if(kom!=null)
+				{
+					
+					kom.InAppKupovina("InAppSpecialOffer");
+				}
+				
+			}
+			else
+			{
+				if(kom!=null)
+				{
+					
+					kom.InAppKupovina("InAppFullGame");
+				}
+					
+			}
+		}
+		
+		
+
+	}
+	
+	
+	void UgasiSveOutFitove()
+	{
+		for(int i=0;i<OutFit.Length;i++)
+				{
+					OutFit[i].SetActive(false);
+				}
+		
+		for(int i=0;i<Naocare.Length;i++)
+				{
+					Naocare[i].SetActive(false);
+				}
+		for(int i=0;i<Kape.Length;i++)
+				{
+					Kape[i].SetActive(false);
+				}
+		
+	}
+	
+	void OnDisable()
+	{
+		CancelInvoke("MenjajStajlinege");
+		efekat.SetActive(false);
+		
+	}
+	
+	
+	void AnimacijaDugmeta(string arg,int on)
+	{
+		if(on==0)
+		{
+			pom=arg;
+			if(pom=="BuyFullGameDugme")
+			{
+				if(GameObject.Find(pom)!=null && GameObject.Find(pom).GetComponent<Animator>()!=null)
+				{
+					GameObject.Find(pom).GetComponent<Animator>().SetBool("treperiDugme",false);
+					
+				}
+			}
+			
+			if (GameObject.Find (pom) != null && GameObject.Find (pom).GetComponent<Animator> () != null) {
+					GameObject.Find (pom).GetComponent<Animator> ().SetBool ("dugmePritisnuto", true);
+			}
+		}
+		else
+		{
+			if(GameObject.Find(pom)!=null && GameObject.Find(pom).GetComponent<Animator>()!=null)
+			{
+				GameObject.Find(pom).GetComponent<Animator>().SetBool("dugmePritisnuto",false);
+			}
+			
+			if(pom=="BuyFullGameDugme")
+			{
+				if(GameObject.Find(pom)!=null && GameObject.Find(pom).GetComponent<Animator>()!=null)
+				{
+					GameObject.Find(pom).GetComponent<Animator>().SetBool("treperiDugme",true);
+					
+				}
+			}
+		}
+	}
+	
+	string RaycastFunct2DCamera(Vector3 tach)
+	{
+		
+		RaycastHit hit;
+		
+		Ray ray=HudCamera.ScreenPointToRay(tach+(Vector3.forward*(4.71f)));
+		
+		
+		if (Physics.Raycast(ray,out hit,30.0f) && !Komunikacija.Chartboost) {
+			return hit.transform.name;
+		}
+		
+		return string.Empty;
+	}
+	
+	
+	
+}
