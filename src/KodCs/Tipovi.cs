@@ -193,6 +193,7 @@ public enum TipSobe
 public enum TipSviranja
 {
     Memory = 0,
+    soba = 2,
     Freeform = 1
 }
 
@@ -206,6 +207,7 @@ public enum TypeOfBackground
     IceAge = 5,
     Mars = 6,
     SpookyCastle = 7,
+    Joyland = 9,
     EndlessTheme = 8
 }
 
@@ -263,6 +265,7 @@ public enum TypeOfLevel
 {
     ReachNumberLevel = 0,
     TimedLevel = 1,
+    NormalCounting = 3,
     UnlimitedLevel = 2
 }
 
