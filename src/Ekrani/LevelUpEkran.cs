@@ -27,7 +27,7 @@ public class LevelUpEkran : MonoBehaviour {
 
     public ItemsControllScript itemsControll;
 
-    public ElementsToUnlockInterface[] dugmiciElementi;
+    public SetTextAndIconUnlockedMini[] dugmiciElementi;
 
 	public void SetCakeLevel(int level){
 

@@ -142,6 +142,8 @@ namespace UnityEngine
 		public static void DeleteKey(string key) { if (values.Remove(key)) dirty = true; }
 		public static void DeleteAll() { values.Clear(); dirty = true; }
 		public static void Save() { Flush(); }
+		// Not Unity's: lets the host list what is kept.
+		public static IEnumerable<KeyValuePair<string, object>> All() { return values.OrderBy(kv => kv.Key, StringComparer.Ordinal).ToArray(); }
 	}
 
 	public class TextAsset : Object

@@ -8,7 +8,7 @@ public class MainController : MonoBehaviour {
     public Camera HudCamera;
     [HeaderAttribute("GeneralStuff")]
     private string rez2dKamera = string.Empty;
-    public SoundControlChicken soundCtrl;
+    public SoundControl soundCtrl;
     //direct control to modes
     public StateOfTheGame currentStateofGame;
     public List<LevelConfiguration> levels;//levels setup list
@@ -62,7 +62,7 @@ public class MainController : MonoBehaviour {
     #endregion
     
     #region windows
-    public GameplayDialogsControl gameDialogs;
+    public DialogsControl gameDialogs;
     public TextMesh lastScoreTXT;
     public TextMesh highScoreTXT;
     public TextMesh CoinsScoreTXT;

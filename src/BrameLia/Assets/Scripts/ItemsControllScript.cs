@@ -172,12 +172,12 @@ public class ItemsControllScript : MonoBehaviour {
 
 		int i0 = ChangeTypeToIconIndex(listaElem [0].typeOfElement);
 		string n0 = dressLocalization.VratiMiTekst (listaElem [0].nameOfElementIndex);
-		levelInfoItem0.GetComponent<ElementsToUnlockInterface>().SetElement(i0, n0);
+		levelInfoItem0.GetComponent<SetTextAndIconUnlockedMini>().SetElement(i0, n0);
 
 		int i1 = ChangeTypeToIconIndex(listaElem [1].typeOfElement);
 		string n1 = dressLocalization.VratiMiTekst (listaElem [1].nameOfElementIndex);
 
-		levelInfoItem1.GetComponent<ElementsToUnlockInterface>().SetElement(i1, n1);
+		levelInfoItem1.GetComponent<SetTextAndIconUnlockedMini>().SetElement(i1, n1);
 
 		if (listaElem.Count == 2) 
 		{
@@ -187,7 +187,7 @@ public class ItemsControllScript : MonoBehaviour {
 			int i2 = ChangeTypeToIconIndex(listaElem [2].typeOfElement);
 			string n2 = dressLocalization.VratiMiTekst (listaElem [2].nameOfElementIndex);
 
-			levelInfoItem2.GetComponent<ElementsToUnlockInterface>().SetElement(i2, n2);
+			levelInfoItem2.GetComponent<SetTextAndIconUnlockedMini>().SetElement(i2, n2);
 			levelInfoItem2.SetActive (true);
 		}
 	}
@@ -278,12 +278,12 @@ public class ItemsControllScript : MonoBehaviour {
 		levelNumberIza.text = LevelKontroler.level.ToString ();
 		int i0 = ChangeTypeToIconIndex(listaElem [0].typeOfElement);
 		string n0 = dressLocalization.VratiMiTekst (listaElem [0].nameOfElementIndex);
-		levelUpItem0.GetComponent<ElementsToUnlockInterface>().SetElement(i0, n0);
+		levelUpItem0.GetComponent<SetTextAndIconUnlockedMini>().SetElement(i0, n0);
 
 		int i1 = ChangeTypeToIconIndex(listaElem [1].typeOfElement);
 		string n1 = dressLocalization.VratiMiTekst (listaElem [1].nameOfElementIndex);
 
-		levelUpItem1.GetComponent<ElementsToUnlockInterface>().SetElement(i1, n1);
+		levelUpItem1.GetComponent<SetTextAndIconUnlockedMini>().SetElement(i1, n1);
 
 
 		if (listaElem.Count == 2) 
@@ -296,7 +296,7 @@ public class ItemsControllScript : MonoBehaviour {
 			int i2 = ChangeTypeToIconIndex(listaElem [2].typeOfElement);
 			string n2 = dressLocalization.VratiMiTekst (listaElem [2].nameOfElementIndex);
 
-			levelUpItem2.GetComponent<ElementsToUnlockInterface>().SetElement(i2, n2);
+			levelUpItem2.GetComponent<SetTextAndIconUnlockedMini>().SetElement(i2, n2);
 			levelUpItem2.SetActive (true);
 			StartCoroutine (PustiZvukeLevelUp (true));
 		}
@@ -322,12 +322,12 @@ public class ItemsControllScript : MonoBehaviour {
 
 		int i0 = ChangeTypeToIconIndex(listaElem [0].typeOfElement);
 		string n0 = dressLocalization.VratiMiTekst (listaElem [0].nameOfElementIndex);
-		levelUpRasteItem0.GetComponent<ElementsToUnlockInterface>().SetElement(i0, n0);
+		levelUpRasteItem0.GetComponent<SetTextAndIconUnlockedMini>().SetElement(i0, n0);
 
 		int i1 = ChangeTypeToIconIndex(listaElem [1].typeOfElement);
 		string n1 = dressLocalization.VratiMiTekst (listaElem [1].nameOfElementIndex);
 
-		levelUpRasteItem1.GetComponent<ElementsToUnlockInterface>().SetElement(i1, n1);
+		levelUpRasteItem1.GetComponent<SetTextAndIconUnlockedMini>().SetElement(i1, n1);
 
 		if (listaElem.Count == 2) 
 		{
@@ -338,7 +338,7 @@ public class ItemsControllScript : MonoBehaviour {
 			int i2 = ChangeTypeToIconIndex(listaElem [2].typeOfElement);
 			string n2 = dressLocalization.VratiMiTekst (listaElem [2].nameOfElementIndex);
 
-			levelUpRasteItem2.GetComponent<ElementsToUnlockInterface>().SetElement(i2, n2);
+			levelUpRasteItem2.GetComponent<SetTextAndIconUnlockedMini>().SetElement(i2, n2);
 			levelUpRasteItem2.SetActive (true);
 			StartCoroutine (PustiZvukeLevelUpRaste (true));
 		}

@@ -15,7 +15,7 @@ public class FieldScript : MonoBehaviour
 
     public static float timeOfSound;
 
-    public SoundControlChicken soundCtrl;
+    public SoundControl soundCtrl;
 
     void OnTriggerEnter(Collider other)
     {

@@ -4,16 +4,16 @@ using UnityEngine.UI;
 public class ReviveDialog : MonoBehaviour
 {
     public Camera HudCamera;
-    public GameplayDialogsControl dialogCon;
+    public DialogsControl dialogCon;
     Komunikacija communication;
     public MainController mainControll;
 
-    public SoundControlChicken soundCtrl;
+    public SoundControl soundCtrl;
 
     void OnEnable()
     {
 
-        GameplayDialogsControl.dialogActive = true;
+        DialogsControl.dialogActive = true;
         if (GameObject.Find("Komunikacija") != null)
         {
             communication = GameObject.Find("Komunikacija").GetComponent<Komunikacija>();
@@ -29,7 +29,7 @@ public class ReviveDialog : MonoBehaviour
 
     void OnDisable()
     {
-        GameplayDialogsControl.dialogActive = false;
+        DialogsControl.dialogActive = false;
     }
 
     // Update is called once per frame

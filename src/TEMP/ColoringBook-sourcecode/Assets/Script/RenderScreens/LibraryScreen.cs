@@ -28,7 +28,7 @@ public class LibraryScreen : MonoBehaviour
     CommunicationColoringPages com;
     public PaintControlLogic paintControl;
     SoundControl soundCtrl;
-    public xmlParserColoringPages xml;
+    public xmlParserShopBojanka xml;
 
     public GameObject[] newBadges;
     public GameObject[] newBadgesEaster;

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class HolderZaBoje : MonoBehaviour
+{
+	public Color[] boje;
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class glavnaKontrola : MonoBehaviour {
+	public static bool KrajIgre;
+	public static bool upaljenaPauza;
+}
