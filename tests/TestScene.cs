@@ -1,16 +1,22 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using UnityEngine;
 using UnityStandIn;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// Each test starts the engine afresh on a data folder of its own.
+// Each test starts the engine afresh on a data folder of its own, and keeps what the game logs.
 public abstract class TestScene : IDisposable
 {
 	protected readonly string DataDir = Path.Combine(Path.GetTempPath(), "program-tests", Guid.NewGuid().ToString("N"));
+	protected readonly List<string> Log = new List<string>();
 
-	protected TestScene() { Engine.Reset(DataDir); }
+	protected TestScene()
+	{
+		Engine.Reset(DataDir);
+		Engine.LogHandler = (type, text) => Log.Add(text);
+	}
 
 	public void Dispose()
 	{
@@ -18,6 +24,17 @@ public abstract class TestScene : IDisposable
 		try { Directory.Delete(DataDir, true); } catch (IOException) { }
 	}
 
-	// Restarts the game on the same data folder, as a second launch does.
+	// Starts the game from build index 0, as the device does (a second call is the next launch).
+	protected void Launch() { PlayerPrefs.Save(); Game.Launch(DataDir); }
+
+	// Starts the game, then loads build index SCENE as the game's loaders do.
+	protected void Open(int scene)
+	{
+		Launch();
+		Engine.LoadSceneNow(scene);
+		Engine.Frames(3);
+	}
+
+	// Restarts the engine on the same data folder without the game's start, for a scene a test builds itself.
 	protected void Relaunch() { PlayerPrefs.Save(); Engine.Reset(DataDir); }
 }

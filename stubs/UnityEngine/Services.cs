@@ -163,13 +163,10 @@ namespace UnityEngine
 		{
 			if (folders != null) return folders;
 			folders = new List<string>();
-			for (DirectoryInfo d = new DirectoryInfo(AppContext.BaseDirectory); d != null; d = d.Parent)
-			{
-				string src = Path.Combine(d.FullName, "src");
-				if (!File.Exists(Path.Combine(src, "Program.csproj"))) continue;
+			string src = typeof(Resources).Assembly.GetCustomAttributes(typeof(System.Reflection.AssemblyMetadataAttribute), false)
+				.Cast<System.Reflection.AssemblyMetadataAttribute>().Where(a => a.Key == "ProgramSrc").Select(a => a.Value).FirstOrDefault();
+			if (src != null && Directory.Exists(src))
 				folders.AddRange(Directory.GetDirectories(src, "Resources", SearchOption.AllDirectories).Where(f => !f.Contains(Path.DirectorySeparatorChar + "bin" + Path.DirectorySeparatorChar) && !f.Contains(Path.DirectorySeparatorChar + "obj" + Path.DirectorySeparatorChar)));
-				break;
-			}
 			return folders;
 		}
 		static readonly string[] textExtensions = { ".txt", ".xml", ".json", ".bytes", ".csv", ".html", ".htm", ".yaml" };
