@@ -47,6 +47,9 @@ public static class Build
 		GameObject g = Obj(name, parent);
 		if (main) g.tag = "MainCamera";
 		Camera c = g.Add<Camera>();
+		// The HUD camera sees only the HUD layer, the main camera everything else.
+		if (name == "HUDCamera") c.cullingMask = 1 << HudLayer;
+		else if (main) c.cullingMask = ~(1 << HudLayer);
 		g.transform.localPosition = new Vector3(0, 0, -10);
 		return c;
 	}

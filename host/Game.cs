@@ -9,6 +9,7 @@ public static class Game
 
 	public static void Launch(string dataDir)
 	{
+		Statics.Reset();
 		Engine.Reset(dataDir);
 		Scenes.Register();
 		Engine.LoadSceneNow(0);

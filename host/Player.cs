@@ -88,6 +88,75 @@ public static class Player
 		Engine.Frame();
 	}
 
+	// A point on an object: "NAME" (its centre) or "NAME@U,V", the point at texture coordinate (U, V) of its collider
+	// (a box collider's front face, or else Unity's Quad: a unit square in the local XY plane); raycasts report both.
+	static GameObject Spot(string spec, out Vector3 world, out Vector2 uv)
+	{
+		int at = spec.LastIndexOf('@');
+		GameObject g = Target(at < 0 ? spec : spec.Substring(0, at));
+		uv = new Vector2(0.5f, 0.5f);
+		if (at >= 0)
+		{
+			string[] p = spec.Substring(at + 1).Split(',');
+			uv = new Vector2(float.Parse(p[0], CultureInfo.InvariantCulture), float.Parse(p[1], CultureInfo.InvariantCulture));
+		}
+		BoxCollider box = g.GetComponent<BoxCollider>();
+		Vector3 local = new Vector3(uv.x - 0.5f, uv.y - 0.5f, 0);
+		if (box != null) local = box.center + new Vector3(local.x * box.size.x, local.y * box.size.y, -0.5f * box.size.z);
+		world = g.transform.TransformPoint(local);
+		return g;
+	}
+
+	static Vector3 PointAtSpot(GameObject g, Vector3 world, Vector2 uv)
+	{
+		GameObject hud = g.layer == Build.HudLayer ? GameObject.Find("HUDCamera") : null;
+		Camera cam = hud != null ? hud.GetComponent<Camera>() : Camera.main;
+		Vector3 p = cam == null ? new Vector3(Screen.width / 2f, Screen.height / 2f, 0) : cam.WorldToScreenPoint(world);
+		p.z = 0;
+		PointAt(g, p);
+		Engine.PointerPoint = world;
+		Engine.PointerTextureCoord = uv;
+		return p;
+	}
+
+	// Press and release at SPEC (see Spot).
+	public static void ClickAt(string spec)
+	{
+		Vector3 world; Vector2 uv;
+		GameObject g = Spot(spec, out world, out uv);
+		Vector3 p = PointAtSpot(g, world, uv);
+		UnityEngine.Input.SetMouseButton(0, true);
+		UnityEngine.Input.SetTouches(TouchAt(p, TouchPhase.Began, Vector2.zero));
+		Engine.Frame();
+		Release();
+		Engine.Frame();
+	}
+
+	// Press at FROM, move to TO in steps, release there; on one object the pointer slides over its texture coordinates.
+	public static void DragAt(string from, string to, int steps = 10)
+	{
+		Vector3 wa, wb; Vector2 ua, ub;
+		GameObject a = Spot(from, out wa, out ua), b = Spot(to, out wb, out ub);
+		Vector3 start = PointAtSpot(a, wa, ua);
+		UnityEngine.Input.SetMouseButton(0, true);
+		UnityEngine.Input.SetTouches(TouchAt(start, TouchPhase.Began, Vector2.zero));
+		Engine.Frame();
+		Vector3 end = a == b ? start : PointAtSpot(b, wb, ub);
+		if (a != b) PointAtSpot(a, wa, ua);
+		for (int i = 1; i <= steps; i++)
+		{
+			float t = i / (float)steps;
+			Vector3 prev = UnityEngine.Input.mousePosition, p;
+			if (a == b) p = PointAtSpot(a, Vector3.Lerp(wa, wb, t), (Vector2)Vector3.Lerp(ua, ub, t));
+			else if (i == steps) p = PointAtSpot(b, wb, ub);
+			else UnityEngine.Input.mousePosition = p = Vector3.Lerp(start, end, t);
+			UnityEngine.Input.SetTouches(TouchAt(p, TouchPhase.Moved, new Vector2(p.x - prev.x, p.y - prev.y)));
+			Engine.Frame();
+		}
+		Release();
+		Engine.Frame();
+	}
+
 	public static void Key(string key)
 	{
 		KeyCode k = (KeyCode)Enum.Parse(typeof(KeyCode), key, true);
@@ -170,6 +239,8 @@ public static class Player
 			{
 				case "click": Click(arg); break;
 				case "drag": { string[] p = arg.Split(new[] { ' ' }, 2); Drag(p[0], p[1]); break; }
+				case "clickat": ClickAt(arg); break;
+				case "dragat": { string[] p = arg.Split(new[] { ' ' }, 2); DragAt(p[0], p[1]); break; }
 				case "key": Key(arg); break;
 				case "type": Type(arg); break;
 				case "wait": Wait(float.Parse(arg, CultureInfo.InvariantCulture)); break;

@@ -14,6 +14,7 @@ public abstract class TestScene : IDisposable
 
 	protected TestScene()
 	{
+		Statics.Reset();
 		Engine.Reset(DataDir);
 		Engine.LogHandler = (type, text) => Log.Add(text);
 	}
@@ -36,5 +37,5 @@ public abstract class TestScene : IDisposable
 	}
 
 	// Restarts the engine on the same data folder without the game's start, for a scene a test builds itself.
-	protected void Relaunch() { PlayerPrefs.Save(); Engine.Reset(DataDir); }
+	protected void Relaunch() { PlayerPrefs.Save(); Statics.Reset(); Engine.Reset(DataDir); }
 }

@@ -238,6 +238,7 @@ public class DnevnaSoba : MonoBehaviour {
 				animacije.VratiSeIzSelfieModa();
 			}else if(!KontrolaDijaloga.aktivanDijalog){
 				Debug.Log("ugasi igricu iz Dnevne Sobe");
+				energije.ZapamtiNaIzlazuIzIgre();
 			}
 		}
 

@@ -16,6 +16,7 @@ namespace UnityEngine
 		public float orthographicSize = 5f;
 		public Rect rect = new Rect(0, 0, 1, 1);
 		public RenderTexture targetTexture;
+		public int cullingMask = -1;
 		public Color backgroundColor = Color.black;
 		public float depth;
 
@@ -51,7 +52,18 @@ namespace UnityEngine
 		public Ray ScreenPointToRay(Vector3 p)
 		{
 			Vector3 near = ScreenToWorldPoint(new Vector3(p.x, p.y, nearClipPlane));
-			return new Ray(orthographic ? near : transform.position, orthographic ? transform.forward : near - transform.position);
+			Ray r = new Ray(orthographic ? near : transform.position, orthographic ? transform.forward : near - transform.position);
+			r.camera = this;
+			return r;
+		}
+		internal bool Sees(Renderer r)
+		{
+			if ((cullingMask & (1 << r.gameObject.layer)) == 0) return false;
+			Vector3 c = r.transform.position, e = r.transform.lossyScale * 0.5f;
+			Vector3 a = WorldToScreenPoint(c - e), b = WorldToScreenPoint(c + e);
+			float z = WorldToScreenPoint(c).z;
+			return z >= nearClipPlane && z <= farClipPlane && Mathf.Max(a.x, b.x) >= Screen.width * rect.x && Mathf.Min(a.x, b.x) <= Screen.width * (rect.x + rect.width)
+				&& Mathf.Max(a.y, b.y) >= Screen.height * rect.y && Mathf.Min(a.y, b.y) <= Screen.height * (rect.y + rect.height);
 		}
 	}
 
@@ -98,6 +110,19 @@ namespace UnityEngine
 		public Material[] materials { get { return mats; } set { mats = value; } }
 		public Material[] sharedMaterials { get { return mats; } set { mats = value; } }
 		public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
+
+		// Unity sends OnBecameVisible / OnBecameInvisible, after LateUpdate, when a renderer comes into or leaves the view of
+		// every camera whose culling mask holds its layer. There are no meshes: a renderer is the box of its object's scale.
+		static HashSet<Renderer> seen = new HashSet<Renderer>();
+		internal static void SendVisibility()
+		{
+			Camera[] cams = Object.FindObjectsOfType<Camera>().Where(c => c.enabled).ToArray();
+			HashSet<Renderer> now = new HashSet<Renderer>(Object.FindObjectsOfType<Renderer>().Where(r => r.enabled && cams.Any(c => c.Sees(r))));
+			foreach (Renderer r in now) if (!seen.Contains(r)) r.gameObject.SendMessage("OnBecameVisible", SendMessageOptions.DontRequireReceiver);
+			HashSet<GameObject> roots = new HashSet<GameObject>(Engine.Roots());
+			foreach (Renderer r in seen) if (!now.Contains(r) && r && roots.Contains(r.transform.root.gameObject)) r.gameObject.SendMessage("OnBecameInvisible", SendMessageOptions.DontRequireReceiver);
+			seen = now;
+		}
 	}
 	public class MeshRenderer : Renderer { }
 	public class SkinnedMeshRenderer : Renderer
@@ -117,10 +142,11 @@ namespace UnityEngine
 		public Texture2D texture { get; private set; }
 		public Rect rect { get; private set; }
 		public Vector2 pivot { get; private set; }
+		public float pixelsPerUnit { get; private set; }
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot) { return Create(texture, rect, pivot, 100f); }
 		public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit)
 		{
-			return new Sprite { texture = texture, rect = rect, pivot = pivot, name = texture == null ? "" : texture.name };
+			return new Sprite { texture = texture, rect = rect, pivot = pivot, pixelsPerUnit = pixelsPerUnit, name = texture == null ? "" : texture.name };
 		}
 	}
 

@@ -44,8 +44,19 @@ namespace UnityEngine
 
 		public static Object[] FindObjectsOfType(Type type)
 		{
-			return Engine.AllObjects().SelectMany(g => g.activeInHierarchy ? g.components.Where(c => type.IsInstanceOfType(c)).Cast<Object>() : Enumerable.Empty<Object>())
-				.Concat(type.IsAssignableFrom(typeof(GameObject)) ? Engine.AllObjects().Where(g => g.activeInHierarchy).Cast<Object>() : Enumerable.Empty<Object>()).ToArray();
+			List<Object> found = new List<Object>();
+			foreach (GameObject r in Engine.Roots()) Active(r.transform, type, found, false);
+			if (type.IsAssignableFrom(typeof(GameObject))) foreach (GameObject r in Engine.Roots()) Active(r.transform, type, found, true);
+			return found.ToArray();
+		}
+		// The components of TYPE (or, with OBJECTS, the GameObjects) of active objects; an inactive object's children are skipped.
+		static void Active(Transform t, Type type, List<Object> into, bool objects)
+		{
+			GameObject g = t.gameObject;
+			if (g.destroyed || !g.activeSelfValue) return;
+			if (objects) into.Add(g);
+			else foreach (Component c in g.components) if (!c.destroyed && type.IsInstanceOfType(c)) into.Add(c);
+			foreach (Transform c in t.children) Active(c, type, into, objects);
 		}
 		public static T[] FindObjectsOfType<T>() where T : Object { return FindObjectsOfType(typeof(T)).Cast<T>().ToArray(); }
 		public static Object FindObjectOfType(Type type) { return FindObjectsOfType(type).FirstOrDefault(); }

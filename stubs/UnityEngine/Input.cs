@@ -31,6 +31,7 @@ namespace UnityEngine
 		static readonly HashSet<KeyCode> keysHeld = new HashSet<KeyCode>(), keysDown = new HashSet<KeyCode>(), keysUp = new HashSet<KeyCode>();
 		static readonly List<Touch> touches = new List<Touch>();
 		static Collider mouseDownOn;
+		static Vector3 dragFrom;
 
 		public static Vector3 mousePosition { get; set; }
 		public static bool multiTouchEnabled { get; set; }
@@ -78,6 +79,8 @@ namespace UnityEngine
 			Collider c = Physics.PointerTarget(Physics.DefaultRaycastLayers);
 			if (down[0] && c != null) { mouseDownOn = c; c.gameObject.SendMessage("OnMouseDown", SendMessageOptions.DontRequireReceiver); }
 			else if (held[0] && mouseDownOn != null && mouseDownOn) mouseDownOn.gameObject.SendMessage("OnMouseDrag", SendMessageOptions.DontRequireReceiver);
+			if (held[0] && !down[0] && mouseDownOn != null && mouseDownOn) UI.ScrollRect.Drag(mouseDownOn.transform, mousePosition - dragFrom);
+			dragFrom = mousePosition;
 			if (up[0] && mouseDownOn != null)
 			{
 				if (mouseDownOn) mouseDownOn.gameObject.SendMessage("OnMouseUp", SendMessageOptions.DontRequireReceiver);
@@ -138,9 +141,10 @@ namespace UnityEngine
 		{
 			hit = new RaycastHit();
 			Collider c = PointerTarget(layerMask);
-			if (c == null) return false;
+			if (c == null || (ray.camera != null && (ray.camera.cullingMask & (1 << c.gameObject.layer)) == 0)) return false;
 			Vector3 p = Engine.PointerPoint ?? c.transform.position;
 			hit = new RaycastHit { collider = c, point = p, textureCoord = Engine.PointerTextureCoord, distance = Vector3.Distance(ray.origin, p) };
+			if (hit.distance > maxDistance) { hit = new RaycastHit(); return false; } // out of the ray's reach (e.g. another camera's objects)
 			return true;
 		}
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hit) { return Raycast(new Ray(origin, direction), out hit); }
@@ -151,16 +155,34 @@ namespace UnityEngine
 		internal static void Step()
 		{
 			var now = new HashSet<Tuple<Component, Component>>();
-			Component[] cols = Engine.AllObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.GetComponents<Component>().Where(x => (x is Collider && ((Collider)x).enabled) || (x is Collider2D && ((Collider2D)x).enabled))).ToArray();
+			List<Component> found = new List<Component>();
+			foreach (GameObject r in Engine.Roots()) Colliders(r.transform, found);
+			Component[] cols = found.ToArray();
 			for (int i = 0; i < cols.Length; i++)
 				for (int j = i + 1; j < cols.Length; j++)
 				{
 					if ((cols[i] is Collider) != (cols[j] is Collider) || cols[i].gameObject == cols[j].gameObject) continue;
+					if (!Body(cols[i]) && !Body(cols[j])) continue; // Unity: two colliders without a Rigidbody never meet
 					if (Overlap(Box(cols[i]), Box(cols[j]))) now.Add(Tuple.Create(cols[i], cols[j]));
 				}
-			foreach (var p in now) Send(p, touching.Contains(p) ? "Stay" : "Enter");
+			// A collider that an earlier message of this step turned off (or whose object went off) hears no more.
+			foreach (var p in now) if (Live(p.Item1) && Live(p.Item2)) Send(p, touching.Contains(p) ? "Stay" : "Enter");
 			foreach (var p in touching.ToArray()) if (!now.Contains(p) && p.Item1 && p.Item2) Send(p, "Exit");
 			touching.Clear(); touching.UnionWith(now);
+		}
+		// The enabled colliders of active objects (an inactive object's children are skipped without a look).
+		static void Colliders(Transform t, List<Component> into)
+		{
+			if (t.gameObject.destroyed || !t.gameObject.activeSelf) return;
+			foreach (Component x in t.gameObject.components) if ((x is Collider && ((Collider)x).enabled) || (x is Collider2D && ((Collider2D)x).enabled)) into.Add(x);
+			foreach (Transform c in t.children) Colliders(c, into);
+		}
+		static bool Live(Component c) { return c && c.gameObject.activeInHierarchy && (c is Collider ? ((Collider)c).enabled : ((Collider2D)c).enabled); }
+		static bool Body(Component c)
+		{
+			for (Transform t = c.transform; t != null; t = t.parent)
+				if (c is Collider ? t.GetComponent<Rigidbody>() != null : t.GetComponent<Rigidbody2D>() != null) return true;
+			return false;
 		}
 		static void Send(Tuple<Component, Component> p, string phase)
 		{

@@ -234,7 +234,8 @@ namespace UnityEngine
 	public struct Ray
 	{
 		Vector3 dir;
-		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; dir = direction.normalized; }
+		public Ray(Vector3 origin, Vector3 direction) { this.origin = origin; dir = direction.normalized; camera = null; }
+		internal Camera camera; // the camera whose screen point made the ray: it sees only its culling mask's layers
 		public Vector3 origin;
 		public Vector3 direction { get { return dir; } set { dir = value.normalized; } }
 		public Vector3 GetPoint(float d) { return origin + dir * d; }

@@ -69,15 +69,19 @@ namespace UnityEngine
 		public static void CaptureScreenshot(string fileName) { CaptureScreenshot(fileName, 1); }
 		public static void CaptureScreenshot(string fileName, int superSize)
 		{
-			Texture2D t = new Texture2D(Screen.width, Screen.height, TextureFormat.RGB24, false);
-			t.ReadPixels(new Rect(0, 0, Screen.width, Screen.height), 0, 0);
-			string path = Path.IsPathRooted(fileName) ? fileName : Path.Combine(Engine.DataPath, fileName);
+			int k = Math.Max(1, superSize); // Unity: superSize multiplies the resolution
+			Texture2D t = new Texture2D(Screen.width * k, Screen.height * k, TextureFormat.RGB24, false);
+			t.ReadPixels(new Rect(0, 0, Screen.width * k, Screen.height * k), 0, 0);
+			// As on the phone: the name is put under the persistent data path (the game passes "/EmmaTheCat/PhotoN.png").
+			string path = fileName.StartsWith(Engine.DataPath) ? fileName : Path.Combine(Engine.DataPath, fileName.TrimStart('/'));
 			Directory.CreateDirectory(Path.GetDirectoryName(path));
 			File.WriteAllBytes(path, t.EncodeToPNG());
 		}
 		public static void Quit()
 		{
+			// As Unity quits: OnApplicationQuit, then every object is disabled and destroyed.
 			Engine.CallAll("OnApplicationQuit", null);
+			foreach (GameObject r in Engine.Roots()) Engine.DestroyNow(r);
 			PlayerPrefs.Save();
 			Engine.QuitRequested = true;
 		}
@@ -181,12 +185,13 @@ namespace UnityEngine
 			return null;
 		}
 
-		public static Object Load(string path) { return (Object)LoadText(path) ?? (Object)Engine.Prefab(path) ?? Placeholder(typeof(Texture2D), path); }
+		public static Object Load(string path) { return (Object)LoadText(path) ?? (Object)Engine.Prefab(path) ?? Engine.Asset(path) ?? Placeholder(typeof(Texture2D), path); }
 		public static Object Load(string path, Type type)
 		{
 			if (type == typeof(TextAsset)) return LoadText(path);
 			if (type == typeof(GameObject)) return Engine.Prefab(path);
-			return Placeholder(type, path);
+			Object asset = Engine.Asset(path);
+			return asset != null && type.IsInstanceOfType(asset) ? asset : Placeholder(type, path);
 		}
 		public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
 		public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { isDone = true, progress = 1f }; }

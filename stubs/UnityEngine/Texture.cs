@@ -121,13 +121,19 @@ namespace UnityEngine
             return true;
         }
 
-        // There is no renderer: the screen and every RenderTexture are blank, so the region reads as opaque black.
+        // The screen is blank (opaque black); the active RenderTexture holds what its camera draws (UnityStandIn.Render).
         public void ReadPixels(Rect source, int destX, int destY, bool recalculateMipMaps = true)
         {
+            RenderTexture rt = RenderTexture.active;
+            Color32[] drawn = rt == null ? null : UnityStandIn.Render.Draw(rt);
             int x1 = Math.Min(w, destX + (int)source.width), y1 = Math.Min(h, destY + (int)source.height);
             for (int y = Math.Max(0, destY); y < y1; y++)
                 for (int x = Math.Max(0, destX); x < x1; x++)
-                    pixels[y * w + x] = new Color32(0, 0, 0, 255);
+                {
+                    int sx = (int)source.x + x - destX, sy = (int)source.y + y - destY;
+                    bool inside = drawn != null && sx >= 0 && sy >= 0 && sx < rt.width && sy < rt.height;
+                    pixels[y * w + x] = inside ? Stored(drawn[sy * rt.width + sx]) : new Color32(0, 0, 0, 255);
+                }
         }
 
         static readonly byte[] Signature = { 137, 80, 78, 71, 13, 10, 26, 10 };

@@ -27,5 +27,18 @@ namespace UnityEngine.UI
 		public bool horizontal = true;
 		public bool vertical = true;
 		public Vector2 velocity;
+		// Unity's drag: the pointer dragging on an element inside the scroll view moves its content along the enabled
+		// axes, one unit a screen pixel (a screen-space canvas of scale 1); a disabled ScrollRect does not move.
+		internal static void Drag(Transform pressed, Vector3 delta)
+		{
+			for (Transform t = pressed; t != null; t = t.parent)
+			{
+				ScrollRect s = t.GetComponent<ScrollRect>();
+				if (s == null) continue;
+				if (s.isActiveAndEnabled && s.content != null && delta != Vector3.zero)
+					s.content.localPosition += new Vector3(s.horizontal ? delta.x : 0, s.vertical ? delta.y : 0, 0);
+				return;
+			}
+		}
 	}
 }

@@ -595,7 +595,7 @@ public class Komunikacija : MonoBehaviour {
 
 
 	public void RazneFunkcije(string param){
-		moguNotifikacije=false;
+		if(param!="PodesiLevel")moguNotifikacije=false;
 
 
 		if (param == "LikeCompany") {

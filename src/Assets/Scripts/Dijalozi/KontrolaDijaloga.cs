@@ -16,6 +16,7 @@ public class KontrolaDijaloga : MonoBehaviour {
 			transform.GetChild(i).gameObject.SetActive(false);
 		}
 		aktivanDijalog = false;
+		Time.timeScale = 1;
 	}
 
 	public bool DecaSuUpaljena()

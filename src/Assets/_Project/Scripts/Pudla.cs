@@ -87,11 +87,11 @@ public class Pudla : MonoBehaviour
     {
         ReviveEkran.SetActive(false);
 
-        int highscore = PlayerPrefs.GetInt("highscoreJump", 0);
+        int highscore = PlayerPrefs.GetInt("PoeniBroj", 0);
         if (skor > highscore)
         {
             highscore = skor;
-            PlayerPrefs.SetInt("highscoreJump", highscore);
+            PlayerPrefs.SetInt("PoeniBroj", highscore);
         }
         if (GameObject.Find("Komunikacija") != null)
         {

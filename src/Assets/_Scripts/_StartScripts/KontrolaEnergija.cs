@@ -1603,8 +1603,8 @@ public class KontrolaEnergija : MonoBehaviour {
 
         if (vreme.Hour > 21)
         {
-            vreme = vreme.AddHours(9);
             vreme = vreme.AddHours(24 - vreme.Hour);
+            vreme = vreme.AddHours(9);
         }
         else if (vreme.Hour < 9)
         {

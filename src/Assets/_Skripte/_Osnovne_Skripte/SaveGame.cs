@@ -86,8 +86,8 @@ public class SaveGame : MonoBehaviour {
         int[] kolicinaNamirnicaPotions = new int[4];
         public void Setuj_Podatke()
         {
-		if (GameObject.Find ("EnergyKontroler") != null) {
-			GameObject.Find ("EnergyKontroler").SendMessage ("SacuvajEnergije");
+		if (GameObject.Find ("EnergyController") != null) {
+			GameObject.Find ("EnergyController").SendMessage ("SacuvajEnergije");
 		}
             //PODATAK POCINJE DEVICEID
             DeviceID = SystemInfo.deviceName;

@@ -109,7 +109,7 @@ public class SviranjeSoba : MonoBehaviour {
 		listaIntova = new List<int>();
 		for(int i=0;i<brojNota;i++)
 		{
-			int rand = Random.Range(1, 31);
+			int rand = Random.Range(1, 17);
 			listaIntova.Add(rand);
 			PustiNotu(rand);
 			yield return new WaitForSeconds(1.2f);
@@ -187,7 +187,7 @@ public class SviranjeSoba : MonoBehaviour {
 		parDesno.startColor = gradientPar.Evaluate(Random.Range(0f,1f));
 		parLevo.Emit(1);
 		parDesno.Emit(1);
-		if(tipSviranja == TipSviranja.soba)
+		if(tipSviranja == TipSviranja.soba && listaIntova.Count > 0)
 		{
 			if(OnemoguciKlik)
 			{
@@ -304,7 +304,7 @@ public class SviranjeSoba : MonoBehaviour {
 				{
 					StopCoroutine("PokazivanjeStaDaSeSvira");
 					StopCoroutine("PokazivanjeStaDaSeSviraPonovo");
-					StartCoroutine("PokazivanjeStaDaSeSviraPonovo");
+					StartCoroutine(listaIntova.Count > 0 ? "PokazivanjeStaDaSeSviraPonovo" : "PokazivanjeStaDaSeSvira");
 				}else if(rez.Contains("EasterEggDugme"))
 				{
 					int id = int.Parse(rez.Substring(14));
