@@ -9,8 +9,8 @@ public static class Game
 
 	public static void Launch(string dataDir)
 	{
-		Statics.Reset();
 		Engine.Reset(dataDir);
+		Statics.Reset();
 		Scenes.Register();
 		Engine.LoadSceneNow(0);
 		Engine.Frame();

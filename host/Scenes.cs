@@ -19,6 +19,7 @@ public static partial class Scenes
 	{
 		Assets.Reset();
 		Add(0, "Boot", Boot);
+		Add(0, "Boot", BootWithSettings);
 		Add(1, "MedjuScena", LoaderScene);
 		Add(31, "Godine", Age);
 		Add(21, "Manikir", NailSalon);
@@ -46,5 +47,9 @@ public static partial class Scenes
 		Add(26, "KupatiloSobaMala", () => Bathroom(26));
 		Add(17, "SpavacaSoba", () => Bedroom(17));
 		Add(27, "SpavacaSobaMala", () => Bedroom(27));
+		Add(18, "Tusiranje", Shower);
+		Add(19, "PranjeZuba", Teeth);
+		Add(3, "DressUp", () => DressUpScene(3));
+		Add(23, "DressUpMali", () => DressUpScene(23));
 	}
 }

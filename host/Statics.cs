@@ -4,18 +4,18 @@ using System.Collections.Generic;
 using System.Reflection;
 
 // A launch starts a new process: the game's static fields are back at their first values. The host and the tests
-// launch many times in one process, so the values are kept at the first launch and put back at each next one.
+// launch many times in one process, so the first values are kept at the first launch (once the prefs are loaded,
+// since some classes read them as they are first touched) and put back at each next launch.
 public static class Statics
 {
 	static Dictionary<FieldInfo, object> first;
 
 	public static void Reset()
 	{
-		Assembly game = typeof(Komunikacija).Assembly;
 		if (first == null)
 		{
 			first = new Dictionary<FieldInfo, object>();
-			foreach (Type t in game.GetTypes())
+			foreach (Type t in typeof(Komunikacija).Assembly.GetTypes())
 			{
 				if (t.ContainsGenericParameters) continue;
 				foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))

@@ -14,8 +14,8 @@ public abstract class TestScene : IDisposable
 
 	protected TestScene()
 	{
-		Statics.Reset();
 		Engine.Reset(DataDir);
+		Statics.Reset();
 		Engine.LogHandler = (type, text) => Log.Add(text);
 	}
 
@@ -37,5 +37,5 @@ public abstract class TestScene : IDisposable
 	}
 
 	// Restarts the engine on the same data folder without the game's start, for a scene a test builds itself.
-	protected void Relaunch() { PlayerPrefs.Save(); Statics.Reset(); Engine.Reset(DataDir); }
+	protected void Relaunch() { PlayerPrefs.Save(); Engine.Reset(DataDir); Statics.Reset(); }
 }

@@ -62,6 +62,7 @@ public static partial class Scenes
 		public DressBedRoom DressBedRoom;
 		public readonly Dictionary<string, GameObject> Buttons = new Dictionary<string, GameObject>();
 		public readonly Dictionary<string, DugmeSoba> RoomButtons = new Dictionary<string, DugmeSoba>();
+		public MonoBehaviour Script;
 		public GameObject Screen(int n) { return Ekrani.transform.GetChild(n).gameObject; }
 		public GameObject Dialog(string name) { return Dijalozi.transform.Find(name).gameObject; }
 		// Per-size model scales (VelicinaPande 1-3 for the small pet, 4-6 for the big one).
@@ -273,10 +274,29 @@ public static partial class Scenes
 		return r;
 	}
 
+	// What the later parts of the house add to every room, each in its own file (living room and bedroom, kitchen and
+	// bathroom, levels and shops, settings and dialogs, dress-up and decor, the mini-games screen), once the room is made.
+	static partial void LivingBedroomParts(Room r);
+	static partial void KitchenBathroomParts(Room r);
+	static partial void ProgressParts(Room r);
+	static partial void SettingsParts(Room r);
+	static partial void DecorParts(Room r);
+	static partial void MiniGamesParts(Room r);
+	static void Parts(Room r)
+	{
+		LivingBedroomParts(r);
+		KitchenBathroomParts(r);
+		ProgressParts(r);
+		SettingsParts(r);
+		DecorParts(r);
+		MiniGamesParts(r);
+	}
+
 	// The room script on its own object under the room, given the references that every room script has.
 	static T RoomScript<T>(Room r, string name) where T : MonoBehaviour
 	{
 		T s = Obj(name, r.Soba).Add<T>();
+		r.Script = s;
 		var shared = new Dictionary<string, object> {
 			{ "animacije", r.Animacija }, { "energije", r.Energija }, { "zvuci", r.Zvuk }, { "kontrolaProtokaKrozEkrane", r.Protok },
 			{ "slikaj", r.Slikaj }, { "everyPlay", r.EveryPlay }, { "HudCamera", r.HudCamera }, { "MainCamera", r.MainCamera },
@@ -310,6 +330,7 @@ public static partial class Scenes
 		s.vremeText = Text("VremeText", s.poklonVremeGame);
 		s.grebanjeEfekat = Obj("GrebanjeEfekat", r.Trid, false);
 		r.Level.dnevnaScript = s;
+		Parts(r);
 	}
 
 	static void Kitchen(int index)
@@ -325,6 +346,7 @@ public static partial class Scenes
 		s.velicinaPande = r.Pozicije;
 		s.efekatHrana = Obj("EfekatHrana", r.Trid, false);
 		foreach (string k in new[] { "StrelicaLevoDugme", "StrelicaDesnoDugme" }) r.Buttons[k] = Button(k, r.Hud);
+		Parts(r);
 	}
 
 	static void Bathroom(int index)
@@ -343,6 +365,7 @@ public static partial class Scenes
 		r.Energija.mirrorsControll = s.mirorrsControll;
 		r.Energija.showerControll = s.showerControll;
 		s.decorScript = r.DressBathRoom;
+		Parts(r);
 	}
 
 	static void Bedroom(int index)
@@ -359,5 +382,6 @@ public static partial class Scenes
 		s.coinsIcon = Obj("CoinsIcon", r.Buttons["EnergyRestoreDugme"]);
 		s.decorScript = r.DressBedRoom;
 		s.kontrolerNovcica = r.Coins;
+		Parts(r);
 	}
 }

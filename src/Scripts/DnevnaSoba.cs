@@ -790,6 +790,7 @@ public class DnevnaSoba : MonoBehaviour {
 			}
 		}else if(imeObjekta == "KlavirSobaDugme"){
 			animacije.UgasiSlushanje();
+			kontrolaProtokaKrozEkrane.UpaliSlusanjeMuzike();
 		}else if(imeObjekta == "PotionsDugme"){
 			kontrolaProtokaKrozEkrane.UpaliFrizider();
 			

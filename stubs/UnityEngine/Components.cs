@@ -282,8 +282,16 @@ namespace UnityEngine
 		public int Emitted { get; private set; }
 		public bool isPlaying { get; private set; }
 		public void Emit(int count) { Emitted += count; }
-		public void Play() { isPlaying = true; }
-		public void Stop() { isPlaying = false; }
+		public void Play() { isPlaying = true; stopped = false; }
+		public void Stop() { isPlaying = false; stopped = true; }
+		// Unity's collision module: with it on, the particles hit colliders (Physics.Step sends OnParticleCollision).
+		internal bool collides, stopped;
+		public CollisionModule collision { get { return new CollisionModule { system = this }; } }
+		public struct CollisionModule
+		{
+			internal ParticleSystem system;
+			public bool enabled { get { return system.collides; } set { system.collides = value; } }
+		}
 	}
 
 	public class LineRenderer : Renderer

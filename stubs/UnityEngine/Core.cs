@@ -47,7 +47,11 @@ namespace UnityEngine
 			List<Object> found = new List<Object>();
 			foreach (GameObject r in Engine.Roots()) Active(r.transform, type, found, false);
 			if (type.IsAssignableFrom(typeof(GameObject))) foreach (GameObject r in Engine.Roots()) Active(r.transform, type, found, true);
-			return found.ToArray();
+			// Unity answers an array of TYPE itself, so "FindObjectsOfType(typeof(X)) as X[]" works.
+			if (!typeof(Object).IsAssignableFrom(type)) return found.ToArray();
+			Object[] typed = (Object[])Array.CreateInstance(type, found.Count);
+			found.CopyTo(typed);
+			return typed;
 		}
 		// The components of TYPE (or, with OBJECTS, the GameObjects) of active objects; an inactive object's children are skipped.
 		static void Active(Transform t, Type type, List<Object> into, bool objects)
@@ -77,6 +81,7 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component>();
 		internal bool activeSelfValue = true;
 		internal bool dontDestroy;
+		internal bool activating;
 		public string tag = "Untagged";
 		public int layer;
 
@@ -104,6 +109,8 @@ namespace UnityEngine
 		public void SetActive(bool value)
 		{
 			if (activeSelfValue == value || destroyed) return;
+			// Unity refuses to switch an object from inside its own OnEnable/OnDisable.
+			if (activating) { Debug.LogError("GameObject is already being activated or deactivated."); return; }
 			bool before = activeInHierarchy;
 			activeSelfValue = value;
 			if (before != activeInHierarchy) Engine.ActivationChanged(this, !before);

@@ -169,6 +169,21 @@ namespace UnityEngine
 			foreach (var p in now) if (Live(p.Item1) && Live(p.Item2)) Send(p, touching.Contains(p) ? "Stay" : "Enter");
 			foreach (var p in touching.ToArray()) if (!now.Contains(p) && p.Item1 && p.Item2) Send(p, "Exit");
 			touching.Clear(); touching.UnionWith(now);
+			// A particle system with its collision module on, while its object is on and it is not stopped, sends
+			// OnParticleCollision each step to the colliders in the space its particles fill (the box of its object's place
+			// and scale), and to itself once for each of them.
+			foreach (ParticleSystem ps in Object.FindObjectsOfType<ParticleSystem>())
+			{
+				if (!ps.collides || ps.stopped) continue;
+				Vector3 s = ps.transform.lossyScale;
+				Bounds fill = new Bounds(ps.transform.position, new Vector3(Math.Abs(s.x), Math.Abs(s.y), Math.Abs(s.z)));
+				foreach (Component c in cols)
+					if (c is Collider && c.gameObject != ps.gameObject && Live(c) && ps && Overlap(fill, Box(c)))
+					{
+						c.gameObject.SendMessage("OnParticleCollision", ps.gameObject, SendMessageOptions.DontRequireReceiver);
+						ps.gameObject.SendMessage("OnParticleCollision", c.gameObject, SendMessageOptions.DontRequireReceiver);
+					}
+			}
 		}
 		// The enabled colliders of active objects (an inactive object's children are skipped without a look).
 		static void Colliders(Transform t, List<Component> into)

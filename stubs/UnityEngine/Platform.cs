@@ -21,7 +21,10 @@ namespace UnityEngine
 		void Record(string method, object[] args) { Calls.Add(className + "." + method + "(" + string.Join(", ", args.Select(a => a == null ? "null" : a.ToString())) + ")"); }
 		static T Default<T>() { return typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject("java.lang.Object") : typeof(T) == typeof(string) ? (T)(object)"" : default(T); }
 		public void Call(string method, params object[] args) { Record(method, args); }
-		public T Call<T>(string method, params object[] args) { Record(method, args); return Default<T>(); }
+		// What the activity answers to a call, by method name, where a test's own call says so (e.g. a permission the player
+		// granted); otherwise the type's default.
+		public static readonly Dictionary<string, object> Answers = new Dictionary<string, object>();
+		public T Call<T>(string method, params object[] args) { Record(method, args); object a; return Answers.TryGetValue(method, out a) ? (T)a : Default<T>(); }
 		public void CallStatic(string method, params object[] args) { Record(method, args); }
 		public T CallStatic<T>(string method, params object[] args) { Record(method, args); return Default<T>(); }
 		public T GetStatic<T>(string field) { return typeof(T) == typeof(AndroidJavaObject) ? (T)(object)new AndroidJavaObject(field) : Default<T>(); }

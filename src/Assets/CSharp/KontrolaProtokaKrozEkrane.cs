@@ -169,6 +169,17 @@ public class KontrolaProtokaKrozEkrane : MonoBehaviour
 		UpaliEkran(17);
 	}
 
+	// dnevna soba: slusanje muzike (KlavirSobaDugme) i papir-kamen-makaze (iz mini igrica)
+	public void UpaliSlusanjeMuzike()
+	{
+		UpaliEkran(18);
+	}
+
+	public void UpaliPapirKamenMakaze()
+	{
+		UpaliEkran(19);
+	}
+
 	// dijalozi
 
 	private void UpaliDijalog(GameObject dijalog)

@@ -176,6 +176,21 @@ public class KontrolaHraneNova : MonoBehaviour
             }
         }
 
+        for (int i = 0; i < kolicinaNamirnicaPotions.Length; i++)
+        {
+            if(kolicinaNamirnicaPotions[i] > 0)
+            {
+                JednaHrana jednaHrana = new JednaHrana();
+
+                jednaHrana.tipHrane = 6;
+                jednaHrana.redniBrojHrane = i;
+                jednaHrana.idHrane = jednaHrana.tipHrane * 100 + jednaHrana.redniBrojHrane;
+                jednaHrana.kolicinaHrane = kolicinaNamirnicaPotions[i];
+
+                listaDostupneHrane.AddLast(jednaHrana);
+            }
+        }
+
     }
 
 

@@ -1182,7 +1182,7 @@ public class Komunikacija : MonoBehaviour {
     }
 
 	public bool RegisterForMiniGame(GameObject cta,GameObject ico,GameObject adchoice) {
-		if (!nativeAdMiniGames.RegisterCallToActionGameObject(cta)) {
+		if (nativeAdMiniGames == null || !nativeAdMiniGames.RegisterCallToActionGameObject(cta)) {
 			return false;
 		}
 		if (!nativeAdMiniGames.RegisterIconImageGameObject(ico)) {

@@ -355,6 +355,8 @@ public class MiniGamesEkran : MonoBehaviour {
             } else if (red_broj == 15) { //PianoTiles
                 KontrolaProtokaKrozEkrane.izMiniIgrica = true;
                 kontrolaProtoka.UpaliKlavirSobu();
+            } else if (red_broj == 12) { //Papir kamen makaze
+                kontrolaProtoka.UpaliPapirKamenMakaze();
             } else if (red_broj == 13) { //Crvene rukavice
                 if (GameObject.Find("brojacAchivement") != null) {
                     GameObject.Find("brojacAchivement").SendMessage("PovecajCrveneRukavice");

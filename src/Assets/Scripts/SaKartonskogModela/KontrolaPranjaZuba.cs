@@ -404,7 +404,7 @@ public class KontrolaPranjaZuba : MonoBehaviour
 	public bool DaLiJeZavrsioPranjeZuba()
 	{
 		bool uspelaJeZavrsiti = true;
-		for (int i = 2; i < 7; i++)
+		for (int i = 2; i < 8; i++)
 		{
 			if (prljavstinaZubiSkinnedMeshRenderer.GetBlendShapeWeight(i) < 70)
 			{
@@ -512,7 +512,7 @@ public class KontrolaPranjaZuba : MonoBehaviour
 
 	private void OcistiSveZube()
 	{
-		for (int i = 2; i < 7; i++)
+		for (int i = 2; i < 8; i++)
 		{
 			prljavstinaZubiSkinnedMeshRenderer.SetBlendShapeWeight(i, 100);
 		}

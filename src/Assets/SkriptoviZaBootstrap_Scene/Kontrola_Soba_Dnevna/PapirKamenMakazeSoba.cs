@@ -146,6 +146,7 @@ public class PapirKamenMakazeSoba : MonoBehaviour
 
         novcic.transform.GetChild(0).position = new Vector3(100, 0, 0);
         CoinsKontroler.brojKoina += 5;
+        PlayerPrefs.SetInt("brojKoina", CoinsKontroler.brojKoina);
 
     }
 

@@ -69,7 +69,7 @@ public class Rate1Dijalog : MonoBehaviour {
        		string rezm = RaycastFunct2DCamera(Input.mousePosition);
        		if( rez2dKamera ==  rezm)
        		{
-       			KlikNa2DObjekat("rateeeee");
+       			KlikNa2DObjekat(rezm);
        		}//END  if( rez2dKamera ==  rezm)
        		AnimacijaDugmeta(rez2dKamera,1);
        	}//END 	else if (Input.GetMouseButtonUp(0))

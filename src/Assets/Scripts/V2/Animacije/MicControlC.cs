@@ -18,7 +18,7 @@ public class MicControlC : MonoBehaviour {
 	public void ProveriSlushanje(){
 		StopCoroutine("CekajGlas");
 		if(Microphone.devices.Length == 0){
-			slusanje.ProverioSlushanje(false);
+			StartCoroutine("NistaNeCuje");
 			return;
 		}
 		izvorZvuka.clip = Microphone.Start(null, true, 1, frekvencija);
@@ -41,6 +41,13 @@ public class MicControlC : MonoBehaviour {
 		}
 		izvorZvuka.Stop();
 		Microphone.End(null);
+		slusanje.ProverioSlushanje(false);
+	}
+
+	// bez mikrofona nista se ne cuje; odgovor stize posle jednog frejma, kao i kad mikrofon slusa
+	// (slusanjeIsmaranje ne moze da se ugasi iz svog OnEnable)
+	IEnumerator NistaNeCuje(){
+		yield return null;
 		slusanje.ProverioSlushanje(false);
 	}
 
