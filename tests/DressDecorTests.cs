@@ -7,8 +7,9 @@ using Prefs = UnityEngine.PlayerPrefs;
 // Dressing the pet (dress-up scene 3/23) and decorating the rooms (each room's decor screen).
 public class DressDecorTests : TestScene
 {
-	// A later launch (age asked, tutorial seen, today's reward given) at LEVEL with COINS, the pet of SIZE.
-	void Home(int size, int coins, int level = 5, int points = 0)
+	// A later launch (age asked, tutorial seen, today's reward given) at LEVEL with COINS, the pet of SIZE (at level 1 no
+	// item is opened by a level yet, so none is new and the lists step one by one).
+	void Home(int size, int coins, int level = 1, int points = 0)
 	{
 		Prefs.SetInt("TrenutniPoeni", points);
 		Prefs.SetString("PrviPut", "sad");
@@ -59,10 +60,10 @@ public class DressDecorTests : TestScene
 		Player.Click("SelectDugme");
 		Assert.Equal(150, Prefs.GetInt("brojKoina"));
 		Assert.Equal(3, Prefs.GetInt("characterActive0"));
-		// hat 5 opens at level 30
+		// hat 5 opens at level 4
 		Clicks("StrelicaDesnoDugme", "StrelicaDesnoDugme");
 		Assert.Equal("ZakljucanoDoNivoa", Look("SelectDugme"));
-		Assert.Equal("30", Text("Nivo"));
+		Assert.Equal("4", Text("Nivo"));
 		Player.Click("SelectDugme");
 		Assert.Equal(3, Prefs.GetInt("characterActive0"));
 		// hat 4 costs 400, more than is left: the coin shop opens instead
@@ -130,7 +131,7 @@ public class DressDecorTests : TestScene
 			Assert.Equal(item.ToString(), Surface(wall).mainTexture.name);
 			if (scene == 25) kitchen = Surface(wall).color;
 		}
-		// the bedroom's sheets: 3 is bought with 150 coins, 4 (400) is more than is left, 5 opens at level 30
+		// the bedroom's sheets: 3 is bought with 150 coins, 4 (400) is more than is left, 5 opens at level 6
 		Clicks("DecorDugme", Scenes.DecorButton(5), "DecorStrelicaDesno", "DecorStrelicaDesno");
 		Assert.Equal("150", Text("Cena"));
 		Player.Click("DecorSelect");
@@ -141,7 +142,7 @@ public class DressDecorTests : TestScene
 		Assert.Equal(350, Prefs.GetInt("brojKoina"));
 		Player.Click("DecorStrelicaDesno");
 		Assert.Equal("ZakljucanoDoNivoa", Look("DecorSelect"));
-		Assert.Equal("30", Text("Nivo"));
+		Assert.Equal("6", Text("Nivo"));
 		Player.Click("DecorX");
 		Assert.Equal("3", Surface("Posteljina").mainTexture.name);
 		// the next launch keeps every room's choice
@@ -236,15 +237,18 @@ public class DressDecorTests : TestScene
 	[Fact]
 	public void ItemsOpenedByTheLevelAreMarkedNewAndShownFirst()
 	{
-		Home(5, 300, 30);
+		Home(5, 300, 4);
 		Player.Click("DressUpDugme");
 		Player.Wait(1);
-		// hat 5 and glasses 5 open at level 30: each category's badge counts one
-		Assert.Equal("1", GameObject.Find("KapeDugme").transform.Find("NovoBadge/Broj").GetComponent<TextMesh>().text);
-		Assert.True(Active("NaocareDugme/NovoBadge"));
-		Player.Click("NaocareDugme");
-		Assert.Equal(5, UnityEngine.Object.FindObjectOfType<DressCharacter>().getCurrentElementIndex(3));
-		Assert.False(Active("NaocareDugme/NovoBadge"));
+		// hats 3-5 and outfits 25-27 open at levels 2-4: each category's badge counts three
+		Assert.Equal("3", GameObject.Find("KapeDugme").transform.Find("NovoBadge/Broj").GetComponent<TextMesh>().text);
+		Assert.Equal("3", GameObject.Find("OdecaDugme").transform.Find("NovoBadge/Broj").GetComponent<TextMesh>().text);
+		// the hats open on the first new one, the arrow goes to the next new one; once seen they are new no more
+		Player.Click("KapeDugme");
+		Assert.Equal(3, UnityEngine.Object.FindObjectOfType<DressCharacter>().getCurrentElementIndex(0));
+		Clicks("StrelicaDesnoDugme", "StrelicaDesnoDugme");
+		Assert.Equal(5, UnityEngine.Object.FindObjectOfType<DressCharacter>().getCurrentElementIndex(0));
+		Assert.False(Active("KapeDugme/NovoBadge"));
 		Assert.Equal("Izaberi", Look("SelectDugme"));
 	}
 
@@ -303,5 +307,22 @@ public class DressDecorTests : TestScene
 		Assert.Equal(100f, cake[1].GetBlendShapeWeight(1));
 		Assert.Equal(0f, cake[1].GetBlendShapeWeight(4));
 		Assert.All(Enumerable.Range(0, 9), i => Assert.Equal(0f, cake[2].GetBlendShapeWeight(i)));
+	}
+
+	[Fact]
+	public void AHatChosenInDressUpIsWornInMakeUp()
+	{
+		Home(5, 300, 1);
+		Player.Click("DressUpDugme");
+		Player.Wait(1);
+		Clicks("KapeDugme", "SelectDugme");
+		Assert.Equal(1, Prefs.GetInt("characterActive0"));
+		Player.Click("SminkanjeDugme");
+		Player.Wait(1);
+		Assert.Equal(28, Application.loadedLevel);
+		Assert.True(Active("ZecicaModel/KapeIKose/Kapa1"));
+		Assert.Single(UnityEngine.Object.FindObjectOfType<SrediKapeIKose>().kape, k => k.activeSelf);
+		Assert.Contains("kape aktivne", Log);
+		Assert.Empty(Engine.Exceptions);
 	}
 }

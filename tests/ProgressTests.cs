@@ -53,12 +53,31 @@ public class ProgressTests : TestScene
 		return doc.FirstChild.ChildNodes[index].InnerText;
 	}
 
-	// Job 1: a care action (the bedroom's energy potion, +20 points) crosses level 29's 600 points; level 30 is a
-	// fifth level, so the small pet grows: the growing screen lists level 30's items, pays 300 coins, and a tap
-	// reloads the bedroom for the big pet. The level button then shows its size; the name is changed on the keyboard.
+	// Job 1: a care action (the bedroom's energy potion, +20 points) crosses level 2's 100 points: the level-up screen
+	// lists what level 3 opens (the bedroom's wallpaper 7, hat 4 and outfit 26: icons and names), pays 30 coins and,
+	// after its show, a tap closes it. Then level 29's 600 points are crossed; level 30 is a fifth level, so the small
+	// pet grows: the growing screen lists level 30's items, pays 300 coins, and a tap reloads the bedroom for the big
+	// pet. The level button then shows its size; the name is changed on the keyboard.
 	[Fact]
 	public void CareRaisesTheLevelTheScreenListsItsUnlocksPaysAndThePetGrows()
 	{
+		Home(3, 2, 200, () => { Prefs.SetInt("TrenutniPoeni", 90); Prefs.SetInt("EnergijaSpavacaSoba", 50); });
+		Player.Click("SpavacaSobaDugme");
+		Player.Wait(1);
+		Player.Click("EnergyRestoreDugme");
+		Player.Wait(3);
+		Assert.True(ScreenOn(2));
+		Assert.Equal(3, Prefs.GetInt("TrenutniLevel"));
+		Assert.Equal("3", Text("LevelNumber"));
+		Assert.Equal(new[] { 214, 4, 82 }.Select(i => Xml("Lokalizacija/Items/Kineski", i)), new[] { 1, 2, 3 }.Select(i => Text("Unlocked" + i + "/ImeItema")));
+		Assert.True(Child("2LevelUpEkran", "Unlocked1/Ikona20").activeSelf && Child("2LevelUpEkran", "Unlocked2/Ikona25").activeSelf && Child("2LevelUpEkran", "Unlocked3/Ikona23").activeSelf);
+		Assert.Equal("30", Text("BrojKoina1"));
+		Assert.Equal(200 - 100 + 30, Prefs.GetInt("brojKoina"));
+		Player.Wait(8);
+		Player.Click("PozadinaLevelUp");
+		Assert.False(ScreenOn(2));
+		Assert.Equal(27, Application.loadedLevel);
+
 		Home(3, 29, 200, () => { Prefs.SetInt("TrenutniPoeni", 590); Prefs.SetInt("EnergijaSpavacaSoba", 50); Prefs.SetString("ImeKaraktera", ""); });
 		Player.Click("SpavacaSobaDugme");
 		Assert.Equal(27, Application.loadedLevel);

@@ -1,5 +1,4 @@
 using System;
-using System.Collections;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -23,11 +22,22 @@ public static partial class Scenes
 	// The select button's looks, in SelectButtonInterface.SelectButtonType's order.
 	public static readonly string[] SelectLooks = { "Izabrano", "ZakljucanoDoNivoa", "Izaberi", "Premium", "Kupi", "ZakljucanoSpecijalno", "ZakljucanoUskrs", "ZakljucanoBojanka" };
 
-	// What a shop item costs, as the inspector lists give it: the first three free, then two priced, one opened at
-	// level 30, one premium, the rest priced.
-	public static int ItemLevel(int i) { return i == 5 ? 30 : 1; }
-	public static int ItemPrice(int i) { return i == 3 ? 150 : i == 4 ? 400 : i >= 7 ? 250 : 0; }
-	public static bool ItemPremium(int i) { return i == 6; }
+	// The sizes of all the item categories, counted through the wardrobe and then the living room's, kitchen's,
+	// bathroom's and bedroom's decor; an item's name text is its number in that count (0-220, below the texts the
+	// game keeps for the coloring book, the games and the Easter outfits from 312 on).
+	static int[] CategorySizes() { return WardrobeSizes.Concat(DecorLists.SelectMany(l => l.Select(c => c.count))).ToArray(); }
+
+	// A shop item of a category as the inspector lists give it: the first three free and open, then two priced, one
+	// free, one premium, the rest priced. The items past the first three, counted in the same way (137), open at
+	// levels 2 to 67 in turn and round again, so each level opens two or three (the level-up screens list at least two).
+	static int ItemLevel(int category, int i)
+	{
+		if (i < 3) return 1;
+		int n = CategorySizes().Take(category).Sum(s => s - 3) + i - 3;
+		return 2 + n % (LevelKontroler.maksimalniLevel - 1);
+	}
+	static int ItemPrice(int i) { return i == 3 ? 150 : i == 4 ? 400 : i >= 7 ? 250 : 0; }
+	static bool ItemPremium(int i) { return i == 6; }
 
 	// Unity's serialization of a list element made in code: empty strings and arrays, nested serializable classes made.
 	static T DressSerialized<T>(T o)
@@ -43,17 +53,18 @@ public static partial class Scenes
 		return o;
 	}
 
-	// One shop item of a Dress* list: its name, name text, level, price, whether it is worn at first, tiling 1.
-	static object DressItem(Type type, string name, int i, int text)
+	// Item I of a Dress* list's CATEGORY (numbered as CategorySizes counts): its name, name text, level, price, whether
+	// it is worn at first, tiling 1.
+	static object DressItem(Type type, string name, int category, int i)
 	{
 		object e = DressSerialized(Activator.CreateInstance(type));
 		Set(e, "elementName", name + i);
-		Set(e, "unlockAtLvl", ItemLevel(i));
+		Set(e, "unlockAtLvl", ItemLevel(category, i));
 		Set(e, "price", ItemPrice(i));
 		Set(e, "premium", ItemPremium(i));
 		Set(e, "active", i == 0);
 		Set(e, "current", i == 0);
-		Set(e, "localizationIndex", text);
+		Set(e, "localizationIndex", CategorySizes().Take(category).Sum() + i);
 		FieldInfo props = type.GetField("materialElements");
 		if (props != null) { Set(props.GetValue(e), "xTiling", 1); Set(props.GetValue(e), "yTiling", 1); }
 		return e;
@@ -100,7 +111,7 @@ public static partial class Scenes
 			var cat = new DressCharacter.Category { categoryName = WardrobeNames[c], categoryType = WardrobeTypes[c], elements = new DressCharacter.ElementList() };
 			for (int i = 0; i < WardrobeSizes[c]; i++)
 			{
-				var e = (DressCharacter.Element)DressItem(typeof(DressCharacter.Element), WardrobeNames[c], i, c * 40 + i);
+				var e = (DressCharacter.Element)DressItem(typeof(DressCharacter.Element), WardrobeNames[c], c, i);
 				if (c == 0 || c == 3 || c == 4)
 				{
 					e.simpleObjects = true;
@@ -155,9 +166,9 @@ public static partial class Scenes
 	}
 
 	// A category button with its "chosen" mark (child 0) and its new-items badge (child 1: a backing, then the count).
-	static GameObject DressCategoryButton(string name, GameObject parent, float x, out GameObject active, out GameObject badge)
+	static GameObject DressCategoryButton(string name, GameObject parent, float x, float y, out GameObject active, out GameObject badge)
 	{
-		GameObject b = Button(name, parent).At(x, 0);
+		GameObject b = Button(name, parent).At(x, y);
 		active = Obj("Aktivno", b, false);
 		badge = Obj("NovoBadge", b, false);
 		Obj("Pozadina", badge);
@@ -263,9 +274,9 @@ public static partial class Scenes
 		c.activeButtons = new GameObject[7];
 		c.newItemBadges = new GameObject[6];
 		Transform[] btns = new Transform[7];
-		for (int i = 0; i < 6; i++) btns[i] = DressCategoryButton(DressCategoryButtons[i], pomera, i * 1f, out c.activeButtons[i], out c.newItemBadges[i]).transform;
+		for (int i = 0; i < 6; i++) btns[i] = DressCategoryButton(DressCategoryButtons[i], pomera, i * 1f, 0, out c.activeButtons[i], out c.newItemBadges[i]).transform;
 		GameObject badge6;
-		btns[6] = DressCategoryButton("BojaOciDugme", ui, 4f, out c.activeButtons[6], out badge6).At(4f, 2f).transform;
+		btns[6] = DressCategoryButton("BojaOciDugme", ui, 4f, 2f, out c.activeButtons[6], out badge6).transform;
 		c.btn0 = btns[0]; c.btn1 = btns[1]; c.btn2 = btns[2]; c.btn3 = btns[3]; c.btn4 = btns[4]; c.btn5 = btns[5]; c.btn6 = btns[6];
 		c.btnLeft = Button("StrelicaLevoDugme", ui).At(-3f, -2f).transform;
 		c.btnRight = Button("StrelicaDesnoDugme", ui).At(3f, -2f).transform;

@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -7,18 +6,27 @@ using UnityStandIn;
 using static Build;
 
 // Dress-up and decor in the rooms: the pet wears what was chosen in dress-up (the room's DressCharacter with the
-// wardrobe of the dress-up scene); each room's decor data (DressLiving, DressKitchen, DressBathRoom, DressBedRoom) holds
-// its categories over the room's materials and objects; its decor screen (full screen 11) has the category buttons,
-// arrows, the select button and the colour wheel; the living room's console, the bathroom's mirrors and shower show
-// their state.
+// wardrobe of the dress-up scene); the decor lists of the four rooms (DressLiving, DressKitchen, DressBathRoom,
+// DressBedRoom), the room's own one over the room's materials and objects; the decor screen (full screen 11) with the
+// category buttons, arrows, the select button and the colour wheel; the living room's consoles (SetGameConsole); the
+// older in-room dress-up (DressUpSoba) and the grown pet on the level-up screen (PodesiAvataraKadRaste) in its look.
 public static partial class Scenes
 {
 	// The decor screen's category buttons (btn0-btn5), as many as the room's interface has.
 	public static string DecorButton(int i) { return "DecorKategorija" + i; }
 
-	// The categories of a decor list: (name, category type, items); items' name texts start at TEXT.
-	static void DecorCategories(MonoBehaviour dress, int text, params (string name, int type, int count)[] cats)
+	// The decor lists' categories, of the living room, kitchen, bathroom and bedroom: (name, category type, items).
+	static readonly (string name, int type, int count)[][] DecorLists = {
+		new[] { ("Tapeta", 2, 6), ("Pod", 1, 6), ("Tepih", 0, 6), ("Konzola", 3, 4), ("Stafelaj", 4, 3) },
+		new[] { ("Frizider", 0, 5), ("Pod", 2, 6), ("Prozor", 1, 4), ("Tapeta", 3, 8), ("Stolnjak", 4, 5) },
+		new[] { ("Ogledalo", 1, 4), ("WC", 0, 4), ("Tepih", 3, 6), ("Tapeta", 5, 8), ("Plocice", 4, 6), ("VrataWC", 2, 5) },
+		new[] { ("Krevet", 0, 5), ("Lampa", 1, 4), ("Dekoracija", 2, 4), ("Orman", 3, 4), ("Tapeta", 4, 8), ("Posteljina", 5, 6) } };
+
+	// The categories of ROOM's decor list.
+	static void DecorCategories(MonoBehaviour dress, int room)
 	{
+		var cats = DecorLists[room];
+		int first = WardrobeSizes.Length + DecorLists.Take(room).Sum(l => l.Length);
 		FieldInfo f = dress.GetType().GetField("catArray");
 		Type catType = f.FieldType.GetElementType();
 		FieldInfo elements = catType.GetField("elements"), kind = catType.GetField("categoryType");
@@ -32,7 +40,7 @@ public static partial class Scenes
 			object list = Activator.CreateInstance(elements.FieldType);
 			elements.SetValue(cat, list);
 			MethodInfo add = elements.FieldType.GetMethod("Add");
-			for (int i = 0; i < cats[c].count; i++) add.Invoke(list, new[] { DressItem(elementType, cats[c].name, i, text + c * 8 + i) });
+			for (int i = 0; i < cats[c].count; i++) add.Invoke(list, new[] { DressItem(elementType, cats[c].name, first + c, i) });
 			a.SetValue(cat, c);
 		}
 		f.SetValue(dress, a);
@@ -79,7 +87,7 @@ public static partial class Scenes
 	{
 		GameObject s = script.gameObject;
 		GameObject[] active = new GameObject[buttons], badges = new GameObject[buttons];
-		for (int i = 0; i < buttons; i++) Set(script, "btn" + i, DressCategoryButton(DecorButton(i), s, -3f + 1.2f * i, out active[i], out badges[i]).At(-3f + 1.2f * i, -4f).transform);
+		for (int i = 0; i < buttons; i++) Set(script, "btn" + i, DressCategoryButton(DecorButton(i), s, -3f + 1.2f * i, -4f, out active[i], out badges[i]).transform);
 		Set(script, "activeButtons", active);
 		Set(script, "newItemBadges", badges);
 		Set(script, "logicScript", logic);
@@ -102,15 +110,13 @@ public static partial class Scenes
 
 	static partial void DecorParts(Room r)
 	{
-		// The pet wears what dress-up saved; the room's own decor data is on, the other rooms' lists stay off.
+		// The pet wears what dress-up saved; the decor lists of all rooms, the room's own one running; the older look in
+		// its dress-up and on the grown pet of the level-up screen (17).
 		GameObject data = r.DressUp.transform.parent.gameObject;
 		DressUpLocalization loc = r.DressUp.dressLocalization ?? Obj("DressUpLocalization", data).Add<DressUpLocalization>();
 		Wardrobe(r.DressUp, r.Model, loc, r.Small);
-		foreach (MonoBehaviour d in new MonoBehaviour[] { r.DressLiving, r.DressKitchen, r.DressBathRoom, r.DressBedRoom })
-		{
-			Set(d, "dressLocalization", loc);
-			d.enabled = false;
-		}
+		foreach (MonoBehaviour d in new MonoBehaviour[] { r.DressLiving, r.DressKitchen, r.DressBathRoom, r.DressBedRoom }) Set(d, "dressLocalization", loc);
+		DecorData(r);
 		OldDressUp(r);
 		GameObject raste = Obj("ModelRaste", r.Screen(17));
 		OldLook look = new OldLook(raste, "Raste");
@@ -199,12 +205,55 @@ public static partial class Scenes
 		SetLayer(s, HudLayer);
 	}
 
-	// Living room: wallpapers (1 and 3 are opened by colouring their picture), floors, rugs, game consoles, easels.
+	// The four rooms' decor lists, in every room (the level-up screen lists what each opens); only the room's own list
+	// runs (ExecuteInThisScene) and holds the room's materials and objects.
+	static void DecorData(Room r)
+	{
+		DressLiving l = r.DressLiving;
+		DecorCategories(l, 0);
+		// wallpapers 1 and 3 are opened by colouring their picture (LibraryScreen sets unlockedWithPaintingLiving0)
+		foreach (int i in new[] { 1, 3 }) { l.catArray[0].elements[i].usesPainting = true; l.catArray[0].elements[i].price = 0; }
+		for (int c = 0; c < 3; c++) for (int i = 0; i < 6; i++) l.catArray[c].elements[i].materialChange = true;
+
+		DressKitchen k = r.DressKitchen;
+		DecorCategories(k, 1);
+		k.palette = new DressKitchen.ColoringPalette[8];
+		for (int i = 0; i < 8; i++)
+		{
+			k.catArray[3].elements[i].colorable = i % 2 == 1;
+			k.palette[i] = new DressKitchen.ColoringPalette { name = "Zid" + i, list = DecorPalette(i % 2 == 1 ? 6 : 1, i) };
+		}
+
+		DressBathRoom b = r.DressBathRoom;
+		DecorCategories(b, 2);
+		for (int c = 2; c < 6; c++) for (int i = 0; i < b.catArray[c].elements.Length; i++) b.catArray[c].elements[i].colorable = i % 2 == 1;
+		b.palette = new DressBathRoom.ColoringPalette { name = "Zid", list = DecorPalette(6, 0) };
+		b.paletteTiles = new DressBathRoom.ColoringPalette { name = "Plocice", list = DecorPalette(6, 6) };
+		b.paletteDoors = new DressBathRoom.ColoringPalette { name = "Vrata", list = DecorPalette(6, 12) };
+		b.paletteCarpets = new DressBathRoom.ColoringPalette { name = "Tepisi", list = DecorPalette(6, 18) };
+
+		// the bedroom's first closet takes a colour from palette 20, the odd wallpapers and sheets from their own
+		DressBedRoom s = r.DressBedRoom;
+		DecorCategories(s, 3);
+		s.catArray[3].elements[0].colorable = true;
+		for (int c = 4; c < 6; c++) for (int i = 0; i < s.catArray[c].elements.Length; i++) s.catArray[c].elements[i].colorable = i % 2 == 1;
+		s.palette = new DressBedRoom.ColoringPalette[21];
+		for (int i = 0; i < 20; i++) s.palette[i] = new DressBedRoom.ColoringPalette { name = "Paleta" + i, list = DecorPalette(i % 2 == 1 ? 6 : 1, i) };
+		s.palette[20] = new DressBedRoom.ColoringPalette { name = "Orman", list = DecorPalette(7, 20) };
+
+		l.ExecuteInThisScene = r.Script is DnevnaSoba;
+		k.ExecuteInThisScene = r.Script is KuhinjaSoba;
+		b.ExecuteInThisScene = r.Script is KupatiloSoba;
+		s.ExecuteInThisScene = r.Script is SpavacaSoba;
+		// the others stay off: DressKitchen loads its materials whatever the flag says, DressBathRoom gives the bathroom's
+		// colours to the next scene when it goes off
+		foreach (MonoBehaviour d in new MonoBehaviour[] { l, k, b, s }) d.enabled = (bool)d.GetType().GetField("ExecuteInThisScene").GetValue(d);
+	}
+
+	// Living room: the wall with its wallpaper's decorations, the floor, the rug, the game consoles, the easels.
 	static void LivingDecor(Room r, GameObject decor, GameObject screen)
 	{
 		DressLiving d = r.DressLiving;
-		d.enabled = true;
-		DecorCategories(d, 150, ("Tapeta", 2, 6), ("Pod", 1, 6), ("Tepih", 0, 6), ("Konzola", 3, 4), ("Stafelaj", 4, 3));
 		GameObject zid = Obj("DnevnaZidHolder", decor), tepih = Obj("DnevnaTepihHolder", decor), konzole = Obj("Konzole", decor), stafelaji = Obj("Stafelaji", decor);
 		Material zidMat = DecorSurface("DnevnaZid", zid, 2f), podMat = DecorSurface("DnevnaPod", decor, -2f), tepihMat = DecorSurface("DnevnaTepih", tepih, -2.5f);
 		GameObject[] dodaci = DecorVariants("ZidDodatak", zid, 6), igre = DecorVariants("Konzola", konzole, 4), stalci = DecorVariants("Stafelaj", stafelaji, 3);
@@ -212,9 +261,7 @@ public static partial class Scenes
 		{
 			d.catArray[0].elements[i].mat = zidMat; d.catArray[0].elements[i].Object1 = dodaci[i];
 			d.catArray[1].elements[i].mat = podMat; d.catArray[2].elements[i].mat = tepihMat;
-			d.catArray[0].elements[i].materialChange = d.catArray[1].elements[i].materialChange = d.catArray[2].elements[i].materialChange = true;
 		}
-		foreach (int i in new[] { 1, 3 }) { d.catArray[0].elements[i].usesPainting = true; d.catArray[0].elements[i].price = 0; }
 		for (int i = 0; i < 4; i++) d.catArray[3].elements[i].Object1 = igre[i];
 		for (int i = 0; i < 3; i++) d.catArray[4].elements[i].Object1 = stalci[i];
 		konzole.Add<SetGameConsole>().consoles = igre;
@@ -229,25 +276,17 @@ public static partial class Scenes
 		s.jaje6 = DressFind("EasterEggDugme6");
 	}
 
-	// Kitchen: fridges, floors, windows, wallpapers (the odd ones take a colour), tablecloths.
+	// Kitchen: the fridges, the floor, the windows, the wall, the tablecloth.
 	static void KitchenDecor(Room r, GameObject decor, GameObject screen)
 	{
 		DressKitchen d = r.DressKitchen;
-		d.enabled = true;
-		DecorCategories(d, 200, ("Frizider", 0, 5), ("Pod", 2, 6), ("Prozor", 1, 4), ("Tapeta", 3, 8), ("Stolnjak", 4, 5));
 		GameObject kuhinja = Obj("KuhinjaHolder", decor), sto = Obj("StoHolder", decor);
 		Material podMat = DecorSurface("KuhinjaPod", kuhinja, -2f), zidMat = DecorSurface("KuhinjaZid", kuhinja, 2f), stoMat = DecorSurface("Stolnjak", sto, -1f);
 		GameObject[] frizideri = DecorVariants("Frizider", kuhinja, 5), prozori = DecorVariants("Prozor", kuhinja, 4);
 		for (int i = 0; i < 5; i++) { d.catArray[0].elements[i].Object1 = frizideri[i]; d.catArray[4].elements[i].mat = stoMat; }
 		for (int i = 0; i < 6; i++) d.catArray[1].elements[i].mat = podMat;
 		for (int i = 0; i < 4; i++) d.catArray[2].elements[i].Object1 = prozori[i];
-		d.palette = new DressKitchen.ColoringPalette[8];
-		for (int i = 0; i < 8; i++)
-		{
-			d.catArray[3].elements[i].mat = zidMat;
-			d.catArray[3].elements[i].colorable = i % 2 == 1;
-			d.palette[i] = new DressKitchen.ColoringPalette { name = "Zid" + i, list = DecorPalette(i % 2 == 1 ? 6 : 1, i) };
-		}
+		for (int i = 0; i < 8; i++) d.catArray[3].elements[i].mat = zidMat;
 
 		KitchenDecorInterface s = screen.Add<KitchenDecorInterface>();
 		DecorScreen(r, s, d, 5);
@@ -256,13 +295,11 @@ public static partial class Scenes
 		s.jaje9 = DressFind("EasterEggDugme9");
 	}
 
-	// Bathroom: mirrors, toilets, rugs, wallpapers, tiles, doors (the odd rugs, walls, tiles and doors take a colour);
-	// the mirrors show dirty teeth and the shower the dirt, except while decorating.
+	// Bathroom: the mirrors, the toilets, the rug, wall, tiles and door materials; the mirrors show dirty teeth and the
+	// shower the dirt, except while decorating (unless the bathroom's builder has them already).
 	static void BathroomDecor(Room r, GameObject decor, GameObject screen)
 	{
 		DressBathRoom d = r.DressBathRoom;
-		d.enabled = true;
-		DecorCategories(d, 250, ("Ogledalo", 1, 4), ("WC", 0, 4), ("Tepih", 3, 6), ("Tapeta", 5, 8), ("Plocice", 4, 6), ("VrataWC", 2, 5));
 		GameObject kupatilo = Obj("Kupatilo3D", decor);
 		d.wallpaperMat = DecorSurface("KupatiloZid", kupatilo, 2f);
 		d.tilesMat = DecorSurface("KupatiloPod", kupatilo, -2f);
@@ -271,11 +308,6 @@ public static partial class Scenes
 		d.doorMat = DecorSurface("KupatiloVrata", kupatilo, 0f);
 		GameObject[] ogledala = DecorVariants("Ogledalo", kupatilo, 4), solje = DecorVariants("WCSolja", kupatilo, 4);
 		for (int i = 0; i < 4; i++) { d.catArray[0].elements[i].Object1 = ogledala[i]; d.catArray[1].elements[i].Object1 = solje[i]; }
-		for (int c = 2; c < 6; c++) for (int i = 0; i < d.catArray[c].elements.Length; i++) d.catArray[c].elements[i].colorable = i % 2 == 1;
-		d.palette = new DressBathRoom.ColoringPalette { name = "Zid", list = DecorPalette(6, 0) };
-		d.paletteTiles = new DressBathRoom.ColoringPalette { name = "Plocice", list = DecorPalette(6, 6) };
-		d.paletteDoors = new DressBathRoom.ColoringPalette { name = "Vrata", list = DecorPalette(6, 12) };
-		d.paletteCarpets = new DressBathRoom.ColoringPalette { name = "Tepisi", list = DecorPalette(6, 18) };
 
 		KupatiloSoba k = (KupatiloSoba)r.Script;
 		if (k.mirorrsControll.GetComponent<SetMirrors>() == null) k.mirorrsControll.Add<SetMirrors>().mirrorsAnims = new[] { Obj("PrljaviZubiOgledalo", k.mirorrsControll, false) };
@@ -290,13 +322,11 @@ public static partial class Scenes
 		s.jaje3 = DressFind("EasterEggDugme3");
 	}
 
-	// Bedroom: beds, lamps, decorations, closets (the first takes a colour), wallpapers, sheets (the odd wallpapers and
-	// sheets take a colour; palette 20 is the closet's).
+	// Bedroom: the beds, lamps, decorations and closets (the first one's own material takes its colour), the wall and
+	// the sheets.
 	static void BedroomDecor(Room r, GameObject decor, GameObject screen)
 	{
 		DressBedRoom d = r.DressBedRoom;
-		d.enabled = true;
-		DecorCategories(d, 280, ("Krevet", 0, 5), ("Lampa", 1, 4), ("Dekoracija", 2, 4), ("Orman", 3, 4), ("Tapeta", 4, 8), ("Posteljina", 5, 6));
 		GameObject spavaca = Obj("SpavacaHolder", decor), lampe = Obj("LampeHolder", decor);
 		d.wallpaperMat = DecorSurface("SpavacaZid", spavaca, 2f);
 		d.sheetsAndPillowsMat = DecorSurface("Posteljina", spavaca, -1f);
@@ -306,12 +336,7 @@ public static partial class Scenes
 			GameObject[] v = DecorVariants(names[c], c == 1 ? lampe : spavaca, d.catArray[c].elements.Length);
 			for (int i = 0; i < v.Length; i++) d.catArray[c].elements[i].Object1 = v[i];
 		}
-		d.catArray[3].elements[0].colorable = true;
 		d.catArray[3].elements[0].mat = d.catArray[3].elements[0].Object1.GetComponent<MeshRenderer>().sharedMaterial = DressMat("OrmanMat");
-		for (int c = 4; c < 6; c++) for (int i = 0; i < d.catArray[c].elements.Length; i++) d.catArray[c].elements[i].colorable = i % 2 == 1;
-		d.palette = new DressBedRoom.ColoringPalette[21];
-		for (int i = 0; i < 20; i++) d.palette[i] = new DressBedRoom.ColoringPalette { name = "Paleta" + i, list = DecorPalette(i % 2 == 1 ? 6 : 1, i) };
-		d.palette[20] = new DressBedRoom.ColoringPalette { name = "Orman", list = DecorPalette(7, 20) };
 
 		BedroomDecorInterface s = screen.Add<BedroomDecorInterface>();
 		DecorScreen(r, s, d, 6);

@@ -502,6 +502,8 @@ public static partial class Scenes
 		lice.transform.localScale = new Vector3(1.2f, 1.2f, 0.1f);
 		Material liceMat = new Material((Shader)null) { name = "SminkaMat", mainTexture = painter.teksturaSminke };
 		lice.Add<MeshRenderer>().sharedMaterial = liceMat;
+		// The hat or costume headpiece chosen in dress-up (SrediKapeIKose turns it on at the start).
+		MakeUpHats(model);
 		// The rings the salon put on the pet's fingers.
 		GameObject ringHand = Obj("PrstenjeNaRuci", model).At(0.8f, -0.8f);
 		SetTheRings rings = ringHand.Add<SetTheRings>();
@@ -591,6 +593,17 @@ public static partial class Scenes
 		meni.slika = Obj("SlikaZaShare", share);
 		meni.SlikanaSlika1 = new Material((Shader)null) { name = "SlikanaSlika1" };
 		meni.UgasiObjekat = ui;
+	}
+
+	// SrediKapeIKose's list on the pet's head: hats 0-14, the headpieces of costumes 0-12, hats 15-21, those of costumes
+	// 13 and 15 (costume 14 takes hat 16's slot, costume 16 none), all off.
+	static void MakeUpHats(GameObject model)
+	{
+		GameObject glava = Obj("KapeIKose", model).At(0, 0.9f, 0);
+		GameObject[] kape = new GameObject[37];
+		for (int i = 0; i < kape.Length; i++)
+			kape[i] = Obj(i < 15 ? "Kapa" + i : i < 28 ? "KosaKostim" + (i - 15) : i < 35 ? "Kapa" + (i - 13) : "KosaKostim" + (i == 35 ? 13 : 15), glava, false);
+		model.Add<SrediKapeIKose>().kape = kape;
 	}
 
 	// A carousel of COUNT brushes NAME0.. (two digits when TWODIGITS) under their PodesiCetke, and its two arrows.
