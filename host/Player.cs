@@ -238,7 +238,14 @@ public static class Player
 			switch (cmd)
 			{
 				case "click": Click(arg); break;
-				case "drag": { string[] p = arg.Split(new[] { ' ' }, 2); Drag(p[0], p[1]); break; }
+				case "drag":
+				{
+					// drag NAME TARGET [STEPS]: more steps make a slower stroke, fewer a faster swipe
+					string[] p = arg.Split(new[] { ' ' }, 2), q = arg.Split(' ');
+					int steps;
+					if (q.Length == 3 && int.TryParse(q[2], out steps)) Drag(q[0], q[1], steps); else Drag(p[0], p[1]);
+					break;
+				}
 				case "clickat": ClickAt(arg); break;
 				case "dragat": { string[] p = arg.Split(new[] { ' ' }, 2); DragAt(p[0], p[1]); break; }
 				case "key": Key(arg); break;
