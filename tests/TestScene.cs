@@ -14,6 +14,10 @@ public abstract class TestScene : IDisposable
 
 	protected TestScene()
 	{
+		Engine.RandomSeed = 1;
+		AndroidJavaObject.Calls.Clear();
+		AndroidJavaObject.Answers.Clear();
+		GooglePlayGames.PlayGamesPlatform.Calls.Clear();
 		Engine.Reset(DataDir);
 		Statics.Reset();
 		Engine.LogHandler = (type, text) => Log.Add(text);
