@@ -105,6 +105,22 @@ public static class Build
 		return null;
 	}
 
+	// Puts G and everything under it on LAYER.
+	public static GameObject SetLayer(GameObject g, int layer)
+	{
+		foreach (Transform t in Walk(g.transform)) t.gameObject.layer = layer;
+		return g;
+	}
+
+	// A reference the scene leaves empty (Unity's "None"), where Wire would otherwise give a placeholder: a destroyed
+	// object, which Unity's == null answers null to.
+	public static GameObject None()
+	{
+		GameObject g = new GameObject("(none)");
+		UnityEngine.Object.DestroyImmediate(g);
+		return g;
+	}
+
 	public static IEnumerable<Transform> Walk(Transform t)
 	{
 		yield return t;

@@ -70,14 +70,6 @@ public static partial class Scenes
 		return e;
 	}
 
-	// A field that the scene leaves empty (Unity's "None"): a destroyed object, which Unity's == null answers null to.
-	static GameObject DressNoObject()
-	{
-		GameObject g = new GameObject("(none)");
-		UnityEngine.Object.DestroyImmediate(g);
-		return g;
-	}
-
 	static Material DressMat(string name) { return new Material((Shader)null) { name = name }; }
 
 	static Renderer DressSkin<T>(string name, GameObject parent, Material m) where T : Renderer
@@ -236,7 +228,7 @@ public static partial class Scenes
 		sz.HudCamera = hud;
 		sz.kojiZvuk = zvuk;
 		sz.kontrolaProtoka = protok;
-		sz.libraryScreen = DressNoObject();
+		sz.libraryScreen = None();
 
 		GameObject eggScreen = ekrani.transform.GetChild(10).gameObject;
 		Button("xDugmeCollected", eggScreen);

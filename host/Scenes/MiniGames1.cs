@@ -16,8 +16,6 @@ public static partial class Scenes
 		return hud;
 	}
 
-	static void MiniHud(params GameObject[] roots) { foreach (GameObject r in roots) foreach (Transform t in Walk(r.transform)) t.gameObject.layer = HudLayer; }
-
 	static AudioSource[] MiniSounds(GameObject g, int count)
 	{
 		AudioSource[] a = new AudioSource[count];
@@ -179,7 +177,7 @@ public static partial class Scenes
 		layer.layer = "Efekti";
 		layer.red_broj = 5;
 
-		MiniHud(ceoHud, kontrole, objasnjenje, ekraniObj, dijaloziObj);
+		foreach (GameObject g in new[] { ceoHud, kontrole, objasnjenje, ekraniObj, dijaloziObj }) SetLayer(g, HudLayer);
 	}
 
 	// ---------- 14: Catch the Kitty ----------
@@ -379,7 +377,7 @@ public static partial class Scenes
 		xml.Tekstovi = MiniTexts(tekstovi, "TekstCatch", 13);
 		main.xmlParser = xml;
 
-		MiniHud(pozadina, hudObj, dialogsObj);
+		foreach (GameObject g in new[] { pozadina, hudObj, dialogsObj }) SetLayer(g, HudLayer);
 	}
 
 	// ---------- 20: the violin ----------
@@ -472,6 +470,6 @@ public static partial class Scenes
 		eggs.HudCamera = hud;
 		eggs.dressLocalization = dressLocalization;
 
-		MiniHud(soba, s.shareSlikeEkran, s.eggEkran);
+		foreach (GameObject g in new[] { soba, s.shareSlikeEkran, s.eggEkran }) SetLayer(g, HudLayer);
 	}
 }

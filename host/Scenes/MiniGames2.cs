@@ -11,7 +11,6 @@ public static partial class Scenes
 	{
 		Camera c = Camera("Main Camera", true);
 		c.orthographic = true;
-		c.cullingMask = ~(1 << HudLayer);
 		c.gameObject.Add<ScreenShot>();
 		return c;
 	}
@@ -20,14 +19,7 @@ public static partial class Scenes
 	{
 		Camera c = Camera("HUDCamera", false);
 		c.orthographic = true;
-		c.cullingMask = 1 << HudLayer;
 		return c;
-	}
-
-	static GameObject OnHud2(GameObject g)
-	{
-		foreach (Transform t in Walk(g.transform)) t.gameObject.layer = HudLayer;
-		return g;
 	}
 
 	static AudioSource[] Sounds2(GameObject parent, int n)
@@ -50,7 +42,7 @@ public static partial class Scenes
 		GameObject pauza = Button("PauzaDugme", hud);
 		foreach (string ekran in new[] { "PauzaEkran", "KrajEkran" })
 			Obj(ekran, hud, false).Add<GasiHUDSmash>().hudPauza = pauza;
-		OnHud2(hud);
+		SetLayer(hud, HudLayer);
 	}
 
 	// ---------- 7: tic-tac-toe (a single-player game with X to play, as the game's menu starts it) ----------
@@ -66,7 +58,7 @@ public static partial class Scenes
 		p.porukaX = x.transform;
 		p.porukaY = y.transform;
 		p.porukaWon = won.transform;
-		OnHud2(ekran);
+		SetLayer(ekran, HudLayer);
 	}
 
 	// ---------- 8: Watch Out: the spawner and its pool of falling objects above the screen ----------
@@ -213,7 +205,7 @@ public static partial class Scenes
 		XMLJump xml = tekstovi.Add<XMLJump>();
 		xml.Tekstovi = new TextMesh[14];
 		for (int i = 0; i < 14; i++) xml.Tekstovi[i] = Text("Tekst" + i, i < 5 ? revive : i < 10 ? kraj : tekstovi);
-		OnHud2(h);
+		SetLayer(h, HudLayer);
 	}
 
 	// A pooled platform: its landing box (a trigger), and its picture two levels down ("Grafika/Sprite"), where the
@@ -295,7 +287,7 @@ public static partial class Scenes
 			l.sortingID = "HUD";
 			l.sortingLayer = 10;
 		}
-		OnHud2(h);
+		SetLayer(h, HudLayer);
 
 		// the game: two players' hands (top and bottom), win stars, minus marks, the shake and the edge anchors
 		GameObject game = Obj("RedHands");
@@ -362,7 +354,7 @@ public static partial class Scenes
 		slider.parent_od_dugmica = dugmici.transform;
 		slider.pozadina_za_kliktanje = pozadina.transform;
 		slider.transformSaSkriptom = lista.transform;
-		OnHud2(lista);
+		SetLayer(lista, HudLayer);
 	}
 
 	// 41: the start of the makers' model-testing project: MedjuScenaLoader loads scene 1 (MedjuScena) with its bar.

@@ -69,7 +69,6 @@ public static partial class Scenes
 		public Vector3[] Scales { get { float b = Small ? 0.6f : 0.9f; return new[] { Vector3.one * b, Vector3.one * (b + 0.1f), Vector3.one * (b + 0.2f) }; } }
 	}
 
-	static void SetLayer(GameObject g, int layer) { foreach (Transform t in Walk(g.transform)) t.gameObject.layer = layer; }
 
 	// A decor or dress-up script with COUNT empty categories (the dress-up and decor builders fill them).
 	static T DressData<T>(GameObject parent, string name, int count) where T : MonoBehaviour

@@ -12,14 +12,6 @@ public static partial class Scenes
 	// comes with the living room and bedroom part.
 	static readonly int[][] RoomEggs = { new[] { 1, 6 }, new[] { 9 }, new[] { 3 }, new[] { 4, 8 } };
 
-	// An unset reference: Unity's null, which Wire leaves alone and the script's null check sees as none.
-	static GameObject None()
-	{
-		GameObject g = new GameObject("(none)");
-		Object.DestroyImmediate(g);
-		return g;
-	}
-
 	static GameObject[] Objs(string prefix, GameObject parent, int n, bool active = true)
 	{
 		GameObject[] a = new GameObject[n];

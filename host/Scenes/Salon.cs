@@ -472,7 +472,7 @@ public static partial class Scenes
 			h.Add<RukaTutorijal>().tipPokazivanja = tipovi[i];
 			rh.sveRuke[i] = h.transform;
 		}
-		foreach (Transform t in Walk(hudRoot.transform)) t.gameObject.layer = HudLayer;
+		SetLayer(hudRoot, HudLayer);
 
 		m.loaderMain = Loader(null, false).gameObject;
 	}

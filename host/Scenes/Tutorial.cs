@@ -9,8 +9,6 @@ public static partial class Scenes
 {
 	static readonly Vector3 TutHud = new Vector3(100f, 0f, 0f);
 
-	static void TutHudLayer(GameObject g) { foreach (Transform t in Walk(g.transform)) t.gameObject.layer = HudLayer; }
-
 	// A room button with its energy meter (DugmeSoba) and the mark shown while its room is on (AktivnoDugmeZaSobu).
 	static DugmeSoba TutRoomButton(string name, GameObject parent, float x)
 	{
@@ -289,6 +287,6 @@ public static partial class Scenes
 		pozicije.Kreveti = new[] { krevet };
 		pozicije.bojeOgledala = new[] { Color.white };
 
-		foreach (GameObject g in new[] { hudRoot, ime, reward }) TutHudLayer(g);
+		foreach (GameObject g in new[] { hudRoot, ime, reward }) SetLayer(g, HudLayer);
 	}
 }
