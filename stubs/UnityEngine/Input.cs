@@ -158,12 +158,14 @@ namespace UnityEngine
 			List<Component> found = new List<Component>();
 			foreach (GameObject r in Engine.Roots()) Colliders(r.transform, found);
 			Component[] cols = found.ToArray();
+			bool[] body = cols.Select(Body).ToArray();
+			Bounds[] box = cols.Select(Box).ToArray();
 			for (int i = 0; i < cols.Length; i++)
 				for (int j = i + 1; j < cols.Length; j++)
 				{
 					if ((cols[i] is Collider) != (cols[j] is Collider) || cols[i].gameObject == cols[j].gameObject) continue;
-					if (!Body(cols[i]) && !Body(cols[j])) continue; // Unity: two colliders without a Rigidbody never meet
-					if (Overlap(Box(cols[i]), Box(cols[j]))) now.Add(Tuple.Create(cols[i], cols[j]));
+					if (!body[i] && !body[j]) continue; // Unity: two colliders without a Rigidbody never meet
+					if (Overlap(box[i], box[j])) now.Add(Tuple.Create(cols[i], cols[j]));
 				}
 			// A collider that an earlier message of this step turned off (or whose object went off) hears no more.
 			foreach (var p in now) if (Live(p.Item1) && Live(p.Item2)) Send(p, touching.Contains(p) ? "Stay" : "Enter");
