@@ -21,7 +21,6 @@ public class ColoringTests : TestScene
 
 	static void Open(string box) { Player.Click(box); Player.Wait(1); }
 	static void Tap(string name) { Player.Click(name); Player.Wait(0.5f); }
-	static bool Active(string name) { return GameObject.Find(name) != null; }
 	static Color32 Pixel(int x, int y) { return ((Texture2D)GameObject.Find("PaintPlane").GetComponent<MeshRenderer>().sharedMaterial.mainTexture).GetPixel(x, y); }
 	static Color32 Pen(int i) { return GameObject.Find("PaintScreen").GetComponent<PaintScreen>().penColors[i]; }
 	static bool Near(Vector3 p, float x, float y) { return Mathf.Abs(p.x - x) < 0.01f && Mathf.Abs(p.y - y) < 0.01f; }

@@ -27,8 +27,6 @@ public class DressDecorTests : TestScene
 		Engine.Frames(2);
 	}
 
-	static bool Active(string name) { return GameObject.Find(name) != null; }
-	static string Text(string name) { return GameObject.Find(name).GetComponent<TextMesh>().text; }
 	// The look the select button shows (SelectButtonInterface: one child on).
 	static string Look(string button) { return Scenes.SelectLooks.Single(l => GameObject.Find(button).transform.Find(l).gameObject.activeSelf); }
 	static bool ScreenOn(int n) { return GameObject.Find("KontrolaFullScreenEkrana").transform.GetChild(n).gameObject.activeSelf; }

@@ -40,7 +40,6 @@ public class HouseTests : TestScene
 	static KontrolaEnergija Needs() { return GameObject.Find("EnergyController").GetComponent<KontrolaEnergija>(); }
 	static int[] Values(KontrolaEnergija e) { return new[] { e.VratiEnergijuDnevna(), e.VratiEnergijuKuhinja(), e.VratiEnergijuKupatilo(), e.VratiEnergijuSpavaca(), e.VratiEnergijuCistoce() }; }
 	static string Meter(string button) { return GameObject.Find(button).transform.Find("EnergijaText").GetComponent<TextMesh>().text; }
-	static bool Active(string name) { return GameObject.Find(name) != null; }
 	static bool ScreenOn(int n) { return GameObject.Find("KontrolaFullScreenEkrana").transform.GetChild(n).gameObject.activeSelf; }
 
 	// Waits up to SECONDS for the object NAME to show.

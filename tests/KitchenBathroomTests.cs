@@ -36,8 +36,6 @@ public class KitchenBathroomTests : TestScene
 	}
 
 	static KontrolaEnergija Needs() { return GameObject.Find("EnergyController").GetComponent<KontrolaEnergija>(); }
-	static bool Active(string name) { return GameObject.Find(name) != null; }
-	static string Text(string name) { return GameObject.Find(name).GetComponent<TextMesh>().text; }
 
 	// The food on plate N (none if it is empty or its food is hidden).
 	static string OnPlate(int n)

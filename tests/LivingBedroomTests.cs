@@ -44,8 +44,6 @@ public class LivingBedroomTests : TestScene
 	static KontrolaEnergija Energy() { return GameObject.Find("EnergyController").GetComponent<KontrolaEnergija>(); }
 	static Animator Pet() { return GameObject.Find("PandaModel").GetComponent<Animator>(); }
 	static int Anim(Animator pet) { return pet.GetInteger("BrojAnimacije"); }
-	static bool Active(string name) { return GameObject.Find(name) != null; }
-	static string Text(string name) { return GameObject.Find(name).GetComponent<TextMesh>().text; }
 
 	// Taps NAME and answers the animation the pet plays, then waits for it to end.
 	static int Touch(Animator pet, string name)

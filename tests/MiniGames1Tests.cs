@@ -7,7 +7,6 @@ using UnityStandIn;
 // Snake (9), Catch the Kitty (14) and the violin (20), played through the host's builders and the touch screen.
 public class MiniGames1Tests : TestScene
 {
-	static string Text(string name) { return GameObject.Find(name).GetComponent<TextMesh>().text; }
 	static bool On(string name) { return GameObject.Find(name) != null; }
 
 	// ---------- Snake: the player watches the head and the food ----------

@@ -30,7 +30,6 @@ public class MiniGamesMenuTests : TestScene
 	}
 
 	static bool ScreenOn(int n) { return GameObject.Find("KontrolaFullScreenEkrana").transform.GetChild(n).gameObject.activeSelf; }
-	static bool Active(string name) { return GameObject.Find(name) != null; }
 
 	// Taps a list entry or button of the menu and waits out its short delay.
 	static void Tap(string name) { Player.Click(name); Player.Wait(0.2f); }

@@ -40,8 +40,6 @@ public class ProgressTests : TestScene
 		Prefs.SetInt("godinaZadnjeDodele", d.Year);
 	}
 
-	static bool Active(string name) { return GameObject.Find(name) != null; }
-	static string Text(string name) { return GameObject.Find(name).GetComponent<TextMesh>().text; }
 	static bool ScreenOn(int n) { return GameObject.Find("KontrolaFullScreenEkrana").transform.GetChild(n).gameObject.activeSelf; }
 	static bool DialogOn(string name) { return GameObject.Find("KontrolaDijaloga").transform.Find(name).gameObject.activeSelf; }
 	static GameObject Child(string parent, string path) { return GameObject.Find(parent).transform.Find(path).gameObject; }

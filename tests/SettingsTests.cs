@@ -31,8 +31,6 @@ public class SettingsTests : TestScene
 		Engine.Frames(2);
 	}
 
-	static bool Active(string name) { return GameObject.Find(name) != null; }
-	static string Text(string path) { return GameObject.Find(path).GetComponent<TextMesh>().text; }
 	static GameObject Dialog(string name) { return GameObject.Find("KontrolaDijaloga").transform.Find(name).gameObject; }
 	static void Tell(string method, string arg) { GameObject.Find("Komunikacija").SendMessage(method, arg); Engine.Frame(); }
 	string SlotFile(int n) { return Path.Combine(DataDir, "playerInfo" + n + ".dat"); }

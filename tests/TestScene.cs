@@ -40,6 +40,10 @@ public abstract class TestScene : IDisposable
 		Engine.Frames(3);
 	}
 
+	// Whether an active object of that name is there, and the text of one.
+	protected static bool Active(string name) { return GameObject.Find(name) != null; }
+	protected static string Text(string name) { return GameObject.Find(name).GetComponent<TextMesh>().text; }
+
 	// Restarts the engine on the same data folder without the game's start, for a scene a test builds itself.
 	protected void Relaunch() { PlayerPrefs.Save(); Engine.Reset(DataDir); Statics.Reset(); }
 }
