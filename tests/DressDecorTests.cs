@@ -22,7 +22,6 @@ public class DressDecorTests : TestScene
 		Prefs.SetInt("godinaZadnjeDodele", DateTime.Today.Year);
 		Prefs.SetInt("brojKoina", coins);
 		Prefs.SetInt("TrenutniLevel", level);
-		Komunikacija.prikaziDaily = false;
 		Launch();
 		Engine.Frames(2);
 	}

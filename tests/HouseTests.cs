@@ -19,8 +19,6 @@ public class HouseTests : TestScene
 		Prefs.SetInt("danZadnjeDodele", DateTime.Today.Day);
 		Prefs.SetInt("mesecZadnjeDodele", DateTime.Today.Month);
 		Prefs.SetInt("godinaZadnjeDodele", DateTime.Today.Year);
-		Komunikacija.prikaziDaily = false;
-		SpavacaSoba.spavaAvatar = false;
 		Launch();
 		Engine.Frames(2);
 	}

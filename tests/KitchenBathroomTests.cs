@@ -29,8 +29,6 @@ public class KitchenBathroomTests : TestScene
 		Prefs.SetInt("trenutnaVrednostCistoceZuba", teeth);
 		Prefs.SetString("kolicinaNamirnicaPotions", potions);
 		Prefs.SetString("StaroVremeIzlaz", DateTime.Now.ToBinary().ToString());
-		Komunikacija.prikaziDaily = false;
-		SpavacaSoba.spavaAvatar = false;
 		Launch();
 		Engine.Frames(2);
 	}

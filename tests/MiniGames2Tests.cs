@@ -22,7 +22,6 @@ public class MiniGames2Tests : TestScene
 	[Fact]
 	public void JumpingClimbsFallsOffersTheReviveAndKeepsTheScore()
 	{
-		HolderPrekidaciPlatforme.StanjePrekidaci = 0;                 // as the game's start would
 		Open(11);
 		Transform bottom = Child("Platforme/HolderObicnePlatforme/ObicnaPlatforma");
 		Engine.Run(3.6f);
@@ -165,7 +164,6 @@ public class MiniGames2Tests : TestScene
 	[Fact]
 	public void CatchTheFoodMonkeysMoveBetweenTheBordersAsTheFlagsSay()
 	{
-		MonkeyFlags(false);
 		Open(10);
 		Engine.Run(1f);
 		Assert.Equal(2f, Pos("MajmunGore").x, 3);                    // no game yet
@@ -257,7 +255,6 @@ public class MiniGames2Tests : TestScene
 	[Fact]
 	public void WatchOutDropsInTheLanesUntilTheGameEnds()
 	{
-		glavnaKontrola.KrajIgre = glavnaKontrola.upaljenaPauza = false;
 		Open(8);
 		Engine.Run(2.5f);                                             // drops at 0.85 s, then every 0.8 s, one or two at a time
 		Transform[] f = Falling();

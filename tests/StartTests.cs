@@ -6,16 +6,6 @@ using UnityStandIn;
 // The start (issue 6): launch, the age question (31), the tutorial (22) and their texts, through the host's builders.
 public class StartTests : TestScene
 {
-	public StartTests()
-	{
-		// A new process: the game's statics that these scenes read start at their defaults.
-		KontrolaEnergija.bolestanJe = false;
-		KontrolaAnimacija.zabranaKlika = false;
-		KontrolaDijaloga.aktivanDijalog = false;
-		Komunikacija.Chartboost = false;
-		SpavacaSoba.spavaAvatar = false;
-	}
-
 	static GameObject Find(string name) { return GameObject.Find(name); }
 	static string TextOf(string name) { return Find(name).GetComponent<TextMesh>().text; }
 	static int Coins { get { return UnityEngine.PlayerPrefs.GetInt("brojKoina"); } }
