@@ -151,6 +151,29 @@ public class SettingsTests : TestScene
 	}
 
 	[Fact]
+	public void ChoosingThaiShowsTheEnglishTextsInTheThaiFontNowAndAtTheNextLaunch()
+	{
+		Home();
+		Player.Click("SettingsDugme");
+		Player.Click("JeziciDugme");
+		Player.Click("JezikDugme14");
+		Player.Wait(0.5f);
+		Player.Click("xDugme");
+		Assert.Equal("Tajlandski", Prefs.GetString("jezik"));
+		Assert.Equal("Text 22", Text("MuzikaText"));
+		xmlParserSubscribe form = GameObject.Find("LocalizationController").transform.GetChild(0).GetComponent<xmlParserSubscribe>();
+		Assert.Equal("Text 9", form.Tekstovi[0].text);
+		Assert.Equal("taiFont", form.Tekstovi[0].font.name);
+
+		// the next launch: xmlParser reads the choice as it wakes
+		Home();
+		TextMesh room = GameObject.Find("xmlParser").GetComponent<xmlParser>().Tekstovi[0];
+		Assert.Equal("Text 0", room.text);
+		Assert.Equal("taiFont", room.font.name);
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
 	public void SavingAsksBeforeOverwritingAndLoadingAsksThenRestoresTheSavedGame()
 	{
 		Home();
