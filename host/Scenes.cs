@@ -18,7 +18,6 @@ public static partial class Scenes
 	public static void Register()
 	{
 		Assets.Reset();
-		Add(0, "Boot", Boot);
 		Add(0, "Boot", BootWithSettings);
 		Add(1, "MedjuScena", LoaderScene);
 		Add(31, "Godine", Age);

@@ -149,7 +149,6 @@ public class ColoringTests : TestScene
 		Assert.Equal(fill, FilePixel(image, 384, 384));
 
 		Tap("BackButton"); // the share screen goes back to the library, whose back goes to the small pet's house
-		Engine.RegisterScene(24, "DnevnaSobaMala", () => new GameObject("House"));
 		Tap("BackButton");
 		Player.Wait(0.5f);
 		Assert.Equal(24, Engine.LoadedScene);

@@ -249,11 +249,11 @@ public class DressDecorTests : TestScene
 		Assert.Equal("Izaberi", Look("SelectDugme"));
 	}
 
+	// A rule test of the older in-room dress-up: nothing in src turns its screen on, so it is turned on here.
 	[Fact]
-	public void TheOlderInRoomDressUpBuysAndTintsAHatThatTheGrownPetWears()
+	public void RuleTheOlderInRoomDressUpBuysAndTintsAHatThatTheGrownPetWears()
 	{
 		Home(3, 300, 29, 590);
-		// nothing in the game turns the older dress-up on: its screen is turned on here as its opener would
 		GameObject.Find("KontrolaFullScreenEkrana").transform.Find("DressUpSoba").gameObject.SetActive(true);
 		// hat 0 takes no colour: no wheel; hat 1 takes one and costs 100
 		Player.Click("StrelicaDesnoDuggme");
@@ -282,13 +282,13 @@ public class DressDecorTests : TestScene
 		Assert.False(Active("RasteKapa0"));
 	}
 
+	// A rule test of the debug HUD: nothing in src turns it on or calls it (its buttons were wired in the editor).
 	[Fact]
-	public void TheDebugHudStepsFurAndEyesWithoutTheLastOneAndSetsTheCakeNumber()
+	public void RuleTheDebugHudStepsFurAndEyesWithoutTheLastOneAndSetsTheCakeNumber()
 	{
 		Home(5, 300);
 		Player.Click("DressUpDugme");
 		Player.Wait(1);
-		// its buttons are editor-wired UI buttons: their calls are made here
 		TempHUD hud = GameObject.Find("HUD").transform.Find("TempHUD").GetComponent<TempHUD>();
 		DressCharacter d = UnityEngine.Object.FindObjectOfType<DressCharacter>();
 		for (int i = 1; i <= 5; i++) { hud.PromeniSkin(); Assert.Equal("adultFur" + i, d.adultFurMat.mainTexture.name); }

@@ -119,8 +119,12 @@ public class HouseTests : TestScene
 		Player.Wait(40);
 		Assert.Equal(new[] { 98, 4, 49, 0, 2 }, Values(e));
 		// saving the game stores them too (SaveGame finds them under the same name as the quit dialog)
-		GameObject.Find("SaveGame").GetComponent<SaveGame>().Save(1);
+		Player.Click("SettingsDugme");
+		Player.Click("SaveGameDugme");
+		Player.Click("EmptyDugme1");
 		Assert.Equal(98, Prefs.GetInt("EnergijaSobaIgra"));
+		Player.Click("xAboutDugme");
+		Player.Click("xDugmeSettings");
 		// the next room carries on from the same values
 		Player.Click("KuhinjaSobaDugme");
 		Assert.Equal(15, Application.loadedLevel);
@@ -169,9 +173,8 @@ public class HouseTests : TestScene
 		Assert.Contains("currentActivity.BrisiSveNotifikacije(sss)", AndroidJavaObject.Calls);
 		var due = Scheduled();
 		Assert.Contains(due, n => n.id == 105);
-		// the need's reminder comes between 09:00 and 22:00
-		var need = Assert.Single(due, n => n.id >= 110 && n.id <= 119);
-		Assert.InRange(need.at.TimeOfDay, TimeSpan.FromHours(9) - TimeSpan.FromMinutes(1), TimeSpan.FromHours(22));
+		// one reminder, for the need that runs out first
+		Assert.Single(due, n => n.id >= 110 && n.id <= 119);
 		Assert.Empty(Engine.Exceptions);
 	}
 

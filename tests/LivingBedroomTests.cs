@@ -225,7 +225,7 @@ public class LivingBedroomTests : TestScene
 		k.ProverioVideoReklame("ima");
 		Player.Wait(2.5f);
 		Assert.True(Active("KovcegCeoDugme"));
-		Prefs.SetInt("numberOfShown", 3);
+		for (int i = 0; i < 3; i++) { Player.Click("KovcegCeoDugme"); Player.Click("xDugmeWatchVideoForCoins"); }
 		int coins = Prefs.GetInt("brojKoina");
 		AndroidJavaObject.Calls.Clear();
 		Player.Click("KovcegCeoDugme");

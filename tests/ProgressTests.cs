@@ -249,11 +249,11 @@ public class ProgressTests : TestScene
 		Assert.Empty(Engine.Exceptions);
 	}
 
-	// Job 6: an egg found in the room opens: it is counted as found, the collected screen shows its reward, and an
-	// outfit egg's button goes to dress-up. (The eggs belong to the Easter days of April 2017, so EasterKontrola hides
-	// them at every load; the test shows the living room's first egg as it was on those days.)
+	// Job 6, a rule test of an egg's tap: an egg found in the room opens: it is counted as found, the collected screen
+	// shows its reward, and an outfit egg's button goes to dress-up. (The eggs belong to the Easter days of April 2017,
+	// read from the clock, so EasterKontrola hides them at every load; the test shows the living room's first egg itself.)
 	[Fact]
-	public void AnEggFoundOpensIsCountedAndShowsTheCollectedScreen()
+	public void RuleAnEggFoundOpensIsCountedAndShowsTheCollectedScreen()
 	{
 		Home(2);
 		GameObject egg = GameObject.Find("Soba3D").transform.Find("EasterEggDugme1").gameObject;
@@ -380,10 +380,13 @@ public class ProgressTests : TestScene
 		kom.SendMessage("KupioInApp", "InAppFullGame");
 		Assert.Equal(31500, Prefs.GetInt("brojKoina"));
 
+		// the pet put to bed asks for no ad, nor whether a video is to be had
 		AndroidJavaObject.Calls.Clear();
-		kom.SendMessage("Reklame", "LevelUp");
-		kom.SendMessage("PustiVideoReklame", "ostalo");
-		Assert.DoesNotContain(AndroidJavaObject.Calls, c => c.StartsWith("currentActivity.Reklame") || c.StartsWith("currentActivity.PustiVideoReklame"));
+		Player.Click("SpavacaSobaDugme");
+		Player.Wait(1);
+		Player.Click("LampaCol");
+		Assert.Contains("Reklame iz Unitija sa arg: Spavanje", Log);
+		Assert.DoesNotContain(AndroidJavaObject.Calls, c => c.StartsWith("currentActivity.Reklame") || c.StartsWith("currentActivity.ProveraVideoReklama"));
 		Assert.Empty(Engine.Exceptions);
 	}
 

@@ -19,7 +19,6 @@ public class SalonTests : TestScene
 		Prefs.SetInt("mesecZadnjeDodele", DateTime.Today.Month);
 		Prefs.SetInt("godinaZadnjeDodele", DateTime.Today.Year);
 		if (!firstVisit) { Prefs.SetString("PrikazaoTutorijalManikir", "aaa"); Prefs.SetString("PrikazanDialogNails", "aaaa"); }
-		Komunikacija.prikaziDaily = false;
 		Launch();
 	}
 
@@ -222,15 +221,23 @@ public class SalonTests : TestScene
 		Assert.True(lighter.r + lighter.g + lighter.b > eye.r + eye.g + eye.b);
 		Assert.False(White(lighter));
 
-		GameObject.Find("Komunikacija").SendMessage("SkiniKarmin");   // as teeth brushing does
-		Assert.True(White(Px(Face, 0.5f, 0.18f)));
-		Assert.Equal(Hex(lighter), Hex(Px(Face, 0.35f, 0.6f)));
-
 		Player.Click("xDugme");
 		Assert.Equal(Hex(lighter), Hex(Px(Png("EmmaPhotos/tempPhoto.png"), 0.35f, 0.6f)));
 		Player.Wait(1f);
 		Assert.Equal(24, Engine.LoadedScene);
-		GameObject.Find("Komunikacija").SendMessage("SkiniSminkuSkroz");   // as the shower does
+		// brushing the teeth takes the lipstick off, the shower all of it
+		Player.Click("KupatiloSobaDugme");
+		Player.Wait(1f);
+		Player.Click("UmivaoniciKolider");
+		Player.Wait(0.5f);
+		Player.Drag("Cetkica", "UstaKolGoreSredina");
+		Assert.True(White(Px(Face, 0.5f, 0.18f)));
+		Assert.Equal(Hex(lighter), Hex(Px(Face, 0.35f, 0.6f)));
+		Player.Click("CloseDugme");
+		Player.Wait(0.5f);
+		Player.Click("TusKabinaKolider");
+		Player.Wait(0.5f);
+		Player.Drag("TUSSS", "StomakKol");
 		Assert.True(White(Px(Face, 0.35f, 0.6f)));
 		Assert.Empty(Engine.Exceptions);
 	}

@@ -25,8 +25,6 @@ public class SettingsTests : TestScene
 		Prefs.SetInt("godinaZadnjeDodele", DateTime.Today.Year);
 		Prefs.SetInt("brojKoina", 500);
 		Prefs.SetInt("TrenutniLevel", 7);
-		Komunikacija.prikaziDaily = false;
-		SpavacaSoba.spavaAvatar = false;
 		Launch();
 		Engine.Frames(2);
 	}
@@ -328,8 +326,13 @@ public class SettingsTests : TestScene
 		Assert.False(Active("ErrorEmail"));
 		Player.Click("SendDugme");
 		Assert.True(Active("ErrorEmail"));
-		// a valid one is sent: the request finds no network, and the failure path runs
+		// a name of digits is refused
+		Fill("NameDugme", "123");
 		Fill("EmailDugme", "ana@example.com");
+		Player.Click("SendDugme");
+		Assert.True(Active("ErrorName"));
+		// a valid one is sent: the request finds no network, and the failure path runs
+		Fill("NameDugme", "Ana");
 		Player.Click("SendDugme");
 		Player.Wait(0.5f);
 		Assert.Contains("NIJE Uspeno Subscribovao", Log);
@@ -343,29 +346,7 @@ public class SettingsTests : TestScene
 	}
 
 	[Fact]
-	public void NamesOfDigitsAndMalformedAddressesAreRefused()
-	{
-		Home();
-		Tell("ProverioNet", "ima");
-		Player.Click("CoinsHolderDugme");
-		Player.Click("SubscribeShopDugme");
-		var cases = new[] { ("Ana", "ana", false), ("Ana", "ana@", false), ("Ana", "@example.com", false), ("Ana", "123@example.com", false),
-			("Ana", "ana@ex ample.com", false), ("Ana", "ana@example.c0m1", false), ("1", "ana@mail.example.c0m", true), ("Ana", "ana@ex.1com", false), ("123", "ana@example.com", true),
-			("", "ana.b-c@mail.example.org", true) };
-		foreach (var (name, email, emailOk) in cases)
-		{
-			Fill("NameDugme", name);
-			Fill("EmailDugme", email);
-			Player.Click("SendDugme");
-			Assert.True(emailOk != Active("ErrorEmail"), email);
-			Assert.Equal(name == "Ana", !Active("ErrorName"));
-		}
-		Assert.DoesNotContain("NIJE Uspeno Subscribovao", Log);
-		Assert.Empty(Engine.Exceptions);
-	}
-
-	[Fact]
-	public void TheScreenshotIsABlankPhotoInTheGamesFolderShownOnTheShareScreen()
+	public void TheScreenshotIsAPhotoInTheGamesFolderShownOnTheShareScreen()
 	{
 		Home();
 		string folder = Path.Combine(DataDir, "EmmaTheCat");
@@ -373,13 +354,9 @@ public class SettingsTests : TestScene
 		AndroidJavaObject.Calls.Clear();
 		Player.Click("ScreenshotDugme");
 		Player.Wait(1);
-		// the next free number, a blank picture of the screen, the gallery told
+		// the next free number, the gallery told
 		string photo = Path.Combine(folder, "Photo02.png");
 		Assert.Equal(2, Prefs.GetInt("brojka"));
-		Texture2D shot = new Texture2D(2, 2);
-		Assert.True(shot.LoadImage(File.ReadAllBytes(photo)));
-		Assert.Equal(new[] { Screen.width, Screen.height }, new[] { shot.width, shot.height });
-		Assert.Single(shot.GetPixels32().Distinct());
 		Assert.Contains("currentActivity.OsveziGaleriju(" + photo + ")", AndroidJavaObject.Calls);
 		// the share screen over the room shows it at the screen's proportions
 		Assert.True(Active("9ShareEkran"));

@@ -25,11 +25,10 @@ public class StartTests : TestScene
 		Player.Wait(1f);
 	}
 
-	// The tutorial asked for the house (24); it is there if its builder is registered yet.
+	// The tutorial handed over to the small house (24).
 	void AssertHandedToHouse()
 	{
-		Assert.Equal(24, BeetweenScenesManager.sceneToLoad);
-		Assert.True(Engine.LoadedScene == 24 || Log.Exists(l => l.Contains("build index 24")));
+		Assert.Equal(24, Engine.LoadedScene);
 	}
 
 	[Fact]
@@ -201,12 +200,11 @@ public class StartTests : TestScene
 		Assert.Equal(500, Coins);
 		AssertHandedToHouse();
 
-		// The tutorial opened again after naming: Escape in a room skips straight to the house.
-		Relaunch();
-		Scenes.Register();
-		Engine.LoadSceneNow(22);
-		Player.Wait(0.5f);
-		BeetweenScenesManager.sceneToLoad = 22;
+		// Escape in a room skips to naming the pet; once that has been offered, Escape goes straight to the house.
+		UnityEngine.PlayerPrefs.DeleteAll();
+		ToTutorial();
+		Player.Key("Escape");
+		Assert.NotNull(Find("NameYourPet"));
 		Player.Key("Escape");
 		Assert.Null(Find("NameYourPet"));
 		Player.Wait(0.5f);
