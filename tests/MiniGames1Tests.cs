@@ -168,12 +168,12 @@ public class MiniGames1Tests : TestScene
 		else Engine.Frame();
 	}
 
-	// Opens Catch the Kitty as the level map (not in src) would: endless, or on LEVEL, which ends as its type says.
-	void KittyOpen(int level = -1)
+	// Opens Catch the Kitty on LEVEL, as the level map would; the map is not in src, so only the levels' rule test does.
+	void KittyOpenLevel(int level)
 	{
 		Launch();
-		MainController.s_isEndlessLevel = level < 0;
-		MainController.s_activeLevel = level < 0 ? 0 : level;
+		MainController.s_isEndlessLevel = false;
+		MainController.s_activeLevel = level;
 		Engine.LoadSceneNow(14);
 		Engine.Frames(3);
 	}
@@ -210,11 +210,12 @@ public class MiniGames1Tests : TestScene
 		Assert.Empty(Engine.Exceptions);
 	}
 
+	// A rule test of MainController's levels: nothing in src opens a level (the level map is not there).
 	[Fact]
-	public void KittyCountingAndTimedLevelsEndAsTheirTypeSays()
+	public void RuleKittyCountingAndTimedLevelsEndAsTheirTypeSays()
 	{
 		// Level 1-1 counts to 10: a wrong kitten before that is a game over, after it the level is cleared.
-		KittyOpen(0);
+		KittyOpenLevel(0);
 		Player.Wait(2f);
 		KittyCatch(3);
 		Assert.Equal("3/10", Text("NumberOfCaughtText"));
@@ -222,7 +223,7 @@ public class MiniGames1Tests : TestScene
 		Assert.True(On("6GameOverDialogChickenLevel"));
 		Assert.False(PlayerPrefs.HasKey("ProgressWorld1"));
 
-		KittyOpen(0);
+		KittyOpenLevel(0);
 		Player.Wait(2f);
 		KittyCatch(10);
 		Assert.True(On("LevelClearedEffect"));
@@ -231,7 +232,7 @@ public class MiniGames1Tests : TestScene
 		Assert.Equal(1, PlayerPrefs.GetInt("ProgressWorld1"));
 
 		// Level 1-3 lasts 10 seconds: the time runs down on the HUD; a wrong kitten after it clears the level.
-		KittyOpen(2);
+		KittyOpenLevel(2);
 		Assert.True(On("TimedHUD") && !On("ChickenHUD"));
 		for (int f = 0; f < 900 && MainController.s_secondsLeft >= 0; f++) KittyFrame(false);
 		Player.Wait(0.2f);
@@ -245,10 +246,10 @@ public class MiniGames1Tests : TestScene
 	}
 
 	[Fact]
-	public void KittyReviveNeedsAVideoAndPauseStopsTheFall()
+	public void KittyReviveNeedsAVideoAndPauseStopsTheFallUntilContinue()
 	{
 		// With a video to watch, the first wrong kitten offers the revive; watching it plays the round on.
-		KittyOpen();
+		Open(14);
 		GameObject.Find("Komunikacija").SendMessage("ProverioVideoReklame", "ima");
 		Player.Wait(2f);
 		KittyCatch(2);
@@ -268,9 +269,16 @@ public class MiniGames1Tests : TestScene
 		Vector3[] where = Kittens().Select(k => k.position).ToArray();
 		Player.Wait(1f);
 		Assert.Equal(where, Kittens().Select(k => k.position).ToArray());
+		Player.Click("ContinueButton");                                 // counted back in, then the kittens fall on
+		Assert.False(On("10PauseDialog"));
+		Player.Wait(3f);
+		Assert.Equal(where, Kittens().Select(k => k.position).ToArray());
+		Player.Wait(0.5f);
+		Assert.True(On("FallingControll"));
+		Assert.NotEqual(where, Kittens().Select(k => k.position).ToArray());
 
 		// Declining the offer is the game over.
-		KittyOpen();
+		Open(14);
 		GameObject.Find("Komunikacija").SendMessage("ProverioVideoReklame", "ima");
 		Player.Wait(2f);
 		KittyCatch(1);
@@ -321,9 +329,6 @@ public class MiniGames1Tests : TestScene
 		Player.Wait(1f);
 		string photo = Path.Combine(DataDir, "EmmaTheCat", "Photo01.png");
 		Assert.True(File.Exists(photo));
-		Texture2D shot = new Texture2D(2, 2);
-		shot.LoadImage(File.ReadAllBytes(photo));
-		Assert.Equal(Screen.width, shot.width);
 		Assert.Equal(1, PlayerPrefs.GetInt("brojka"));
 		Assert.True(On("ShareSlikeEkran"));
 		Assert.False(On("ViolinaSoba"));

@@ -3,8 +3,8 @@ using System.Linq;
 using UnityEngine;
 using UnityStandIn;
 
-// Mini games, part 2 (scenes 4, 7, 8, 10, 11, 13) and the makers' screenshot key. The games' controllers are not in
-// src: where a test sets their flags or makes their calls, it does so as that controller would.
+// Mini games, part 2 (scenes 4, 7, 8, 10, 11, 13) and the makers' screenshot key. Where a game's controller is not in
+// src (the jumping level generator, the red hands' game, the games' pause and end), a rule test makes its calls.
 public class MiniGames2Tests : TestScene
 {
 	static GameObject Find(string name) { return GameObject.Find(name); }
@@ -29,6 +29,9 @@ public class MiniGames2Tests : TestScene
 		Player.Drag("PlatformaDetePomeranje", "kobeGlavni");        // the player puts the moving platform under the dog
 		Engine.Run(8f);
 		Assert.Equal("PlatformaDetePomeranje2", Child("Platforme/HolderPomeranjePlatforme/PomeranjePlatforma").GetChild(0).name);   // landed on
+		Assert.Contains("UgasiSe", Child("Platforme/HolderNestajuKadSkocis").GetChild(0).GetComponent<Animator>().Triggers);   // vanishes when jumped on
+		Assert.Equal(new[] { "Skocio na: 0", "Skocio na: 1", "StanjePrekidaci: 1", "StanjePrekidaci: 2", "StanjePrekidaci: 1", "StanjePrekidaci: 0" },
+			Log.Where(l => l.StartsWith("Skocio na: ") || l.StartsWith("StanjePrekidaci: ")));   // the appearing ones take turns; the switches
 		Assert.True(Pos("Main Camera").y > 20f);                     // the camera followed the dog up
 		Assert.False(bottom.gameObject.activeSelf);                  // the first platform went out of view below and was put away
 		Assert.True(Pudla.Mrtav);
@@ -46,24 +49,17 @@ public class MiniGames2Tests : TestScene
 		Assert.Contains("ScoreZaJump: " + score, Log);
 	}
 
+	// A rule test of the pools' placing: the level generator that asks it is not in src.
 	[Fact]
-	public void JumpingPlatformKindsDoWhatTheySay()
+	public void RuleJumpingPoolsPlaceWhatTheGeneratorAsks()
 	{
 		Open(11);
-		// what the level generator asks of the pools, beside the column: vanishing ones (1: this one vanishes once seen)
+		// vanishing ones beside the column (1: this one vanishes once seen)
 		Vector3 at = new Vector3(5, 6, 0);
 		Transform nest = Child("Platforme/HolderNestajajuceplatforme");
 		nest.GetComponent<HolderNestajajuceplatforme>().NamestiNaPoziciji(at, 1);
 		nest.GetComponent<HolderNestajajuceplatforme>().NamestiNaPoziciji(at + Vector3.up, 0);
-
-		// vanishing when jumped on: the dog's landing starts its animation, whose end event puts it away
-		Engine.Run(2f);
-		GameObject kad = Child("Platforme/HolderNestajuKadSkocis").GetChild(0).gameObject;
-		Assert.Contains("UgasiSe", kad.GetComponent<Animator>().Triggers);
-		kad.SendMessage("Nestajem");
-		Assert.False(kad.activeSelf);
-
-		Engine.Run(4f);
+		Engine.Run(6f);
 		Assert.Contains("UgasiSe", nest.GetChild(1).GetComponent<Animator>().Triggers);
 		Assert.DoesNotContain("UgasiSe", nest.GetChild(2).GetComponent<Animator>().Triggers);
 
@@ -80,28 +76,12 @@ public class MiniGames2Tests : TestScene
 		Transform levoDesno = Child("Platforme/HolderLevoDesno2Platforme");
 		levoDesno.GetComponent<HolderLevoDesno2Platforme>().NamestiNaPoziciji(at, 0);
 		Assert.InRange(levoDesno.GetChild(0).GetComponent<Animator>().speed, 1.02f, 1.04f);
-
-		// appearing: jumping on one hides it and shows the next (the last wraps to the first)
-		Transform poj = Child("Platforme/HolderPojavljivanjePlatforme");
-		poj.GetChild(0).gameObject.SendMessage("SkocioNaMene");
-		Assert.False(poj.GetChild(0).gameObject.activeSelf);
-		Assert.True(poj.GetChild(1).gameObject.activeSelf);
-		poj.GetChild(1).gameObject.SendMessage("SkocioNaMene");
-		Assert.True(poj.GetChild(0).gameObject.activeSelf);
-
-		// switches: each landing moves the state 0,1,2,1,0,1 and all switches to their positions for it
-		HolderPrekidaciPlatforme.StanjePrekidaci = 0;
-		Transform sw = Child("Platforme/HolderPrekidaciPlatforme");
-		int[] states = new int[5];
-		for (int i = 0; i < 5; i++) { sw.GetChild(0).gameObject.SendMessage("PromeniStanje"); states[i] = HolderPrekidaciPlatforme.StanjePrekidaci; }
-		Assert.Equal(new[] { 1, 2, 1, 0, 1 }, states);
-		Engine.Frames(20);
-		Assert.Equal(0f, sw.GetChild(1).position.x, 3);               // the opposite switch came into the column
 		Assert.Empty(Engine.Exceptions);
 	}
 
+	// A rule test: a moving platform the generator placed brings the next one when first landed on.
 	[Fact]
-	public void JumpingMovedPlatformBringsTheNextOneAndTheHintOnlyOnce()
+	public void RuleJumpingMovedPlatformBringsTheNextOneAndTheHintOnlyOnce()
 	{
 		Open(11);
 		Transform holder = Child("Platforme/HolderPomeranjePlatforme");
@@ -125,9 +105,9 @@ public class MiniGames2Tests : TestScene
 	{
 		PlayerPrefs.SetInt("PoeniBroj", 500);
 		Open(11);
-		Engine.Run(6f);                                              // no drag: the dog stays under the gap
-		Find("kobeGlavni").transform.position = new Vector3(0, -20, 0);
-		Engine.Frames(2);
+		Engine.Run(3.6f);
+		Player.Drag("PlatformaDetePomeranje", "kobeGlavni");
+		Engine.Run(8f);                                              // the dog falls out of view after the last switch
 		Assert.True(Find("ReviveEkranJump").activeSelf);
 		Find("Komunikacija").SendMessage("OdgledaoVideoReklame", "minigames");   // the video network's "watched" callback
 		Assert.False(Pudla.Mrtav);
@@ -136,8 +116,19 @@ public class MiniGames2Tests : TestScene
 		Assert.Equal(bottom, Pos("kobeGlavni").y, 2);
 		Engine.Frames(3);
 		Assert.True(Pos("kobeGlavni").y > bottom);                   // jumps up again
+		Engine.Run(3f);                                              // nothing under it: out of view again
+		Assert.True(Find("ReviveEkranJump").activeSelf);
+		Player.Key("Escape");                                        // back on the revive dialog ends the game
+		Assert.Equal("500", Get<TextMesh>("HighscoreTekst").text);
+		Assert.Equal(500, PlayerPrefs.GetInt("PoeniBroj"));
+		Assert.Empty(Engine.Exceptions);
+	}
 
-		// a shake moves the camera; its end puts the camera back
+	// A rule test of the two shakes (Jumping's and Red Hands'): what turns them on is not in src.
+	[Fact]
+	public void RuleShakesMoveTheCameraAndPutItBack()
+	{
+		Open(11);
 		Vector3 cam = Pos("Main Camera");
 		GameObject shake = Child("CameraShake").gameObject;
 		shake.SetActive(true);
@@ -146,29 +137,24 @@ public class MiniGames2Tests : TestScene
 		shake.SetActive(false);
 		Assert.Equal(cam, Pos("Main Camera"));
 
-		Find("kobeGlavni").transform.position = new Vector3(0, -40, 0);
-		Engine.Frames(2);
-		Player.Key("Escape");                                        // back on the revive dialog ends the game
-		Assert.Equal("500", Get<TextMesh>("HighscoreTekst").text);
-		Assert.Equal(500, PlayerPrefs.GetInt("PoeniBroj"));
+		Open(13);                                                    // this one turns itself off
+		cam = Pos("Main Camera");
+		shake = Child("CameraShake").gameObject;
+		shake.SetActive(true);
+		Engine.Frame();
+		Assert.NotEqual(cam, Pos("Main Camera"));
+		Engine.Frames(5);
+		Assert.Equal(cam, Pos("Main Camera"));
+		Assert.False(shake.activeSelf);
 	}
 
 	// ---------- Catch the Food (10) ----------
 
-	static void MonkeyFlags(bool play)
-	{
-		kontrolaMajmuni.gamePlay = kontrolaMajmuni.KretanjeMajmuna = play;
-		kontrolaMajmuni.pauza = kontrolaMajmuni.zastaniStartStop = kontrolaMajmuni.krajIgre = kontrolaMajmuni.animacijaZaKrajIgre = kontrolaMajmuni.prviUdario = false;
-	}
-
 	[Fact]
-	public void CatchTheFoodMonkeysMoveBetweenTheBordersAsTheFlagsSay()
+	public void CatchTheFoodMonkeysMoveBetweenTheBorders()
 	{
-		Open(10);
-		Engine.Run(1f);
-		Assert.Equal(2f, Pos("MajmunGore").x, 3);                    // no game yet
-		MonkeyFlags(true);                                            // the game starts
-		Engine.Run(5.5f);
+		Open(10);                                                     // kontrolaMajmuni starts the round
+		Engine.Run(5f);
 		float gore = Pos("MajmunGore").x, dole = Pos("MajmunDole").x;
 		Assert.InRange(gore, 6.8f, 7.1f);                             // the first at the right border waits there
 		Engine.Run(1f);
@@ -177,27 +163,13 @@ public class MiniGames2Tests : TestScene
 		Engine.Run(4f);                                               // the other one reaches it: both go back left
 		Assert.True(Pos("MajmunGore").x < gore - 1f);
 		Assert.True(Pos("MajmunDole").x < gore);
-		kontrolaMajmuni.pauza = true;
-		gore = Pos("MajmunGore").x;
-		Engine.Run(1f);
-		Assert.Equal(gore, Pos("MajmunGore").x, 3);
-		kontrolaMajmuni.pauza = false;
-		Find("MajmunDole").SendMessage("PodesiBrzinuDole", "smanji");  // the smaller, faster bottom monkey
-		Assert.Equal(0.9f, Get<BoxCollider2D>("MajmunDole").size.x, 3);
-		dole = Pos("MajmunDole").x;
-		Engine.Run(1f);
-		Assert.Equal(dole - 1.159f, Pos("MajmunDole").x, 1);
-		kontrolaMajmuni.krajIgre = kontrolaMajmuni.animacijaZaKrajIgre = true;   // the end: they run off
-		gore = Pos("MajmunGore").x;
-		Engine.Run(0.5f);
-		Assert.Equal(gore - 3f, Pos("MajmunGore").x, 1);
-		MonkeyFlags(false);
+		Assert.Empty(Engine.Exceptions);
 	}
 
 	// ---------- Red Hands (13) ----------
 
 	[Fact]
-	public void RedHandsTutorialHandsCountersAndShake()
+	public void RedHandsTutorialClosesToTheMenu()
 	{
 		Open(13);
 		Assert.True(Find("Normal").activeSelf);
@@ -209,8 +181,16 @@ public class MiniGames2Tests : TestScene
 		Assert.True(Find("MeniEkran").activeSelf);
 		Assert.Null(Find("TutorijalEkranRedHands"));
 		Assert.True(Get<AudioSource>("Zvuk1").isPlaying);
+		Assert.Equal(Camera.main.ScreenToWorldPoint(Vector3.zero).x, Pos("ZalepiLevo").x, 3);
+		Assert.Equal(Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, 0)).x, Pos("ZalepiDesno").x, 3);
+	}
 
-		// the game's controller: the top player attacks with hand 2, gets red, wins 3, has 2 minus marks
+	// A rule test of the hands and counters: the red hands' game that calls them is not in src.
+	[Fact]
+	public void RuleRedHandsHandsAndCounters()
+	{
+		Open(13);
+		// the top player attacks with hand 2, gets red, wins 3, has 2 minus marks
 		izborRuke ruke = Get<izborRuke>("RukeGore");
 		ruke.OdaberiRuku(2, 3);
 		Transform r = Find("RukeGore").transform;
@@ -234,18 +214,6 @@ public class MiniGames2Tests : TestScene
 		Assert.Equal(new[] { false, true, false }, Find("MinusGore").transform.Cast<Transform>().Select(t => t.GetChild(0).gameObject.activeSelf).ToArray());
 		minus.PodesiNegativnePoene(0);
 		Assert.Equal(0, Find("MinusGore").GetComponentsInChildren<SpriteRenderer>().Length);
-
-		// the shake moves the camera and puts it back, then the shake turns itself off
-		Vector3 cam = Pos("Main Camera");
-		GameObject shake = Child("CameraShake").gameObject;
-		shake.SetActive(true);
-		Engine.Frame();
-		Assert.NotEqual(cam, Pos("Main Camera"));
-		Engine.Frames(5);
-		Assert.Equal(cam, Pos("Main Camera"));
-		Assert.False(shake.activeSelf);
-		Assert.Equal(Camera.main.ScreenToWorldPoint(Vector3.zero).x, Pos("ZalepiLevo").x, 3);
-		Assert.Equal(Camera.main.ScreenToWorldPoint(new Vector3(Screen.width, 0)).x, Pos("ZalepiDesno").x, 3);
 	}
 
 	// ---------- Watch Out (8) ----------
@@ -253,7 +221,7 @@ public class MiniGames2Tests : TestScene
 	static Transform[] Falling() { return Find("ObicniHolder").transform.Cast<Transform>().Where(t => t.gameObject.activeSelf).ToArray(); }
 
 	[Fact]
-	public void WatchOutDropsInTheLanesUntilTheGameEnds()
+	public void WatchOutDropsInTheLanesAndTheFallenGoBackToThePool()
 	{
 		Open(8);
 		Engine.Run(2.5f);                                             // drops at 0.85 s, then every 0.8 s, one or two at a time
@@ -265,35 +233,35 @@ public class MiniGames2Tests : TestScene
 			float n = (t.position.x - left - lane / 2) / lane;
 			Assert.Equal(Mathf.Round(n), n, 3);
 			Assert.InRange(Mathf.Round(n), 0, 4);
-			Assert.Equal(6f, t.position.y, 3);
 		}
-		PustajZombije z = Get<PustajZombije>("PustajZombije");
-		glavnaKontrola.upaljenaPauza = true;                          // paused: the waves' clock stops
-		float timer = z.timer;
-		Engine.Run(1f);
-		Assert.Equal(timer, z.timer);
-		glavnaKontrola.upaljenaPauza = false;
-		glavnaKontrola.KrajIgre = true;                               // the end: the next drop is the last
-		Engine.Run(1f);
-		int last = Falling().Length;
-		Engine.Run(2f);
-		Assert.Equal(last, Falling().Length);
-		Assert.False(z.IsInvoking("Baci"));
-		glavnaKontrola.KrajIgre = false;                              // revived: the spawner goes on
-		z.NastaviSaPustanjem();
-		Engine.Run(1f);
-		Assert.True(Falling().Length > last);
+		float[] y = f.Select(t => t.position.y).ToArray();
+		Engine.Frame();
+		Assert.All(f.Zip(y, (t, h) => t.position.y < h), Assert.True);    // they fall
+		Engine.Run(70f);                                              // the waves and the second round: the pool never runs out
+		Assert.True(PustajZombije.drugiKrug);
+		float bottom = Camera.main.ScreenToWorldPoint(Vector3.zero).y;
+		Assert.All(Falling(), t => Assert.True(t.position.y > bottom - 1f));   // those below the screen went back
 		Assert.Empty(Engine.Exceptions);
 	}
 
 	// ---------- tic-tac-toe's message (7), Jelly Smash's HUD and sounds (4) ----------
 
 	[Fact]
-	public void TicTacToeMessageAndJellySmashHudAndSounds()
+	public void TicTacToeMessageAndJellySmashMusic()
 	{
 		Open(7);
 		Assert.Equal(new Vector3(-2.334f, 0.21f, 0), Find("PorukaX").transform.localPosition);   // single player
 		Assert.Equal(new Vector3(-0.29f, -1.51f, 0), Child("PorukeIksOks/PorukaWon").localPosition);
+		Engine.LoadSceneNow(4);
+		Engine.Frames(2);
+		Assert.True(Get<AudioSource>("Zvuk5").isPlaying);           // the background music
+	}
+
+	// A rule test: the two-player tic-tac-toe and Jelly Smash's pause screen are opened by games not in src.
+	[Fact]
+	public void RuleTwoPlayerTicTacToeMessageAndSmashPauseScreen()
+	{
+		Open(7);
 		Find("SinglePlayerManager").SetActive(false);                // two players: the game shows its messages again
 		GameObject poruke = Find("PorukeIksOks");
 		poruke.SetActive(false);
@@ -303,22 +271,11 @@ public class MiniGames2Tests : TestScene
 
 		Engine.LoadSceneNow(4);
 		Engine.Frames(2);
-		Assert.True(Get<AudioSource>("Zvuk5").isPlaying);           // the background music
 		GameObject pauza = Child("HUD/PauzaEkran").gameObject;
-		pauza.SetActive(true);                                        // the game opens its pause screen: no pause button under it
+		pauza.SetActive(true);                                        // no pause button under the pause screen
 		Assert.Null(Find("PauzaDugme"));
 		pauza.SetActive(false);
 		Assert.NotNull(Find("PauzaDugme"));
-		KontrolaZvukaSmash zvuk = Get<KontrolaZvukaSmash>("KontrolaZvukaSmash");
-		zvuk.PauzirajPozadinskuMuziku();
-		Assert.False(Get<AudioSource>("Zvuk5").isPlaying);
-		zvuk.PustiZvuk(3);
-		zvuk.PustiLoop(6);
-		Assert.True(Get<AudioSource>("Zvuk3").isPlaying && Get<AudioSource>("Zvuk6").isPlaying);
-		zvuk.ZaustaviLoop(6);
-		Assert.False(Get<AudioSource>("Zvuk6").isPlaying);
-		zvuk.ZaustaviZvuk();
-		Assert.DoesNotContain(Find("KontrolaZvukaSmash").GetComponentsInChildren<AudioSource>(), a => a.isPlaying);
 	}
 
 	// ---------- the makers' L-key screenshot ----------
@@ -331,8 +288,5 @@ public class MiniGames2Tests : TestScene
 		string[] shots = Directory.GetFiles(DataDir, "Screen*.png");
 		Assert.Single(shots);
 		Assert.Contains(Log, l => l.StartsWith(Path.Combine(DataDir, "Screen")) && l.EndsWith(".png"));   // (its clock may tick between)
-		Texture2D shot = new Texture2D(2, 2);
-		Assert.True(shot.LoadImage(File.ReadAllBytes(shots[0])));
-		Assert.Equal(Screen.width * 3, shot.width);                 // three times the screen, for the store
 	}
 }

@@ -20,7 +20,6 @@ public class MiniGamesMenuTests : TestScene
 		Prefs.SetInt("EnergijaSpavacaSoba", sleep);
 		Prefs.SetInt("trenutnaVrednostZdravlja", health);
 		PlayerPrefsX.SetIntArray("kolicinaNamirnicaPotions", new[] { 0, 0, potions, 0 });
-		Komunikacija.prikaziDaily = false;
 		Launch();
 		Engine.Frames(2);
 		Assert.Equal(2, Application.loadedLevel);
@@ -83,8 +82,9 @@ public class MiniGamesMenuTests : TestScene
 		Assert.False(Active("QuitGameDialog"));
 
 		// opened from the coins shop (its "more games"), the cross goes back to the shop
-		ShopZaCoinsEkran.miniGamesIzShopa = true;
-		Player.Click("MiniGamesDugme");
+		Player.Click("CoinsHolderDugme");
+		Player.Click("MiniGamesShopDugme");
+		Assert.True(ScreenOn(4));
 		Tap("xMiniDugme");
 		Assert.True(ScreenOn(6));
 		Assert.False(ShopZaCoinsEkran.miniGamesIzShopa);

@@ -371,6 +371,10 @@ public static partial class Scenes
 		reviveDialog.dialogCon = dialogs;
 		reviveDialog.mainControll = main;
 		reviveDialog.soundCtrl = sound;
+		PauseDialog pause = dialogs.dialogs[10].Add<PauseDialog>();
+		Button("ContinueButton", pause.gameObject);
+		pause.HudCamera = hud;
+		pause.mainControll = main;
 
 		GameObject tekstovi = Obj("TekstoviCatch");
 		xmlParserCatchTheChicken xml = tekstovi.Add<xmlParserCatchTheChicken>();

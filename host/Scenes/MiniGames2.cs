@@ -3,7 +3,8 @@ using static Build;
 
 // Mini games, part 2: Jelly Smash's HUD and sounds (4), tic-tac-toe's message (7), Watch Out (8), Catch the Food (10),
 // Jumping (11), Red Hands (13); and the samples scene (40) for the scripts no game scene holds. The games' controllers
-// are not in src: each scene holds what its scripts look up and the objects those controllers would drive.
+// (but Catch the Food's) are not in src: each scene holds what its scripts look up and the objects those controllers
+// would drive.
 public static partial class Scenes
 {
 	// The 2D camera of a mini game (it sees everything but the HUD), with the makers' L-key screenshot; the HUD camera.
@@ -67,7 +68,7 @@ public static partial class Scenes
 		MiniCamera2();
 		Obj("GlavnaKontrola").Add<glavnaKontrola>();
 		GameObject holder = Obj("ObicniHolder").At(0, 6);
-		for (int i = 0; i < 84; i++) Obj("Padajuci" + i, holder, false).Add<SpriteRenderer>();
+		for (int i = 0; i < 84; i++) Obj("Padajuci" + i, holder, false).Add<SpriteRenderer>().gameObject.Add<PadanjeZombija>();
 		Obj("PustajZombije").Add<PustajZombije>().obicniHolder = holder.transform;
 	}
 
@@ -75,6 +76,7 @@ public static partial class Scenes
 	static void CatchTheFood()
 	{
 		MiniCamera2();
+		Obj("KontrolaMajmuni").Add<kontrolaMajmuni>();
 		BoxCollider2D levo = Obj("KolGranicaLevo").At(-8, 0).Add<BoxCollider2D>();
 		levo.size = new Vector2(0.5f, 10);
 		levo.isTrigger = true;

@@ -9,4 +9,9 @@ public class kontrolaMajmuni : MonoBehaviour {
     public static bool krajIgre;
     public static bool animacijaZaKrajIgre;
     public static bool prviUdario;   //prvi majmun koji je udario u desnu granicu
+
+    void Start () {   //pocetak runde: majmuni krecu
+        gamePlay = KretanjeMajmuna = true;
+        prviUdario = false;
+    }
 }
