@@ -241,6 +241,20 @@ public class KitchenBathroomTests : TestScene
 	}
 
 	[Fact]
+	public void AHealthPotionDrunkFromTheSickDialogInTheKitchenStaysDrunkAfterLeavingIt()
+	{
+		Home(health: 0, potions: "1|2|1|0");
+		Player.Click("KuhinjaSobaDugme");
+		Player.Click("Animacija3Dugme");
+		Player.Click("HealthDugme");
+		Assert.False(KontrolaEnergija.bolestanJe);
+		Player.Wait(3.5f);
+		Player.Click("DnevnaSobaDugme");
+		Assert.Equal("0|2|1|0", Prefs.GetString("kolicinaNamirnicaPotions"));
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
 	public void WithoutPotionsTheDialogsOpenTheFridgeWhichHasNoSizePotionForABaby()
 	{
 		Home(health: 0, size: 1);

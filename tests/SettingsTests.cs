@@ -92,6 +92,19 @@ public class SettingsTests : TestScene
 	}
 
 	[Fact]
+	public void TheHowTosTutorialButtonStartsTheTutorial()
+	{
+		Home();
+		Player.Click("SettingsDugme");
+		Player.Click("HowToPlayDugme");
+		Player.Click("TutorijalDugme");
+		Player.Wait(1);
+		Assert.Equal(22, Application.loadedLevel);
+		Assert.True(Active("TutTekst0"));
+		Assert.Empty(Engine.Exceptions);
+	}
+
+	[Fact]
 	public void ChoosingArabicSavesItAndTheLocalizersShowItShapedAtTheirSizes()
 	{
 		Home();
@@ -369,20 +382,24 @@ public class SettingsTests : TestScene
 	}
 
 	[Fact]
-	public void TheSelfieScreenWithoutACameraPosesPausesResetsGoesBackAndTakesThePhoto()
+	public void TheSelfieScreenShowsTheCameraSwitchesItPosesPausesResetsGoesBackAndTakesThePhoto()
 	{
 		Home();
 		Player.Click("SlikajSeDugme");
 		Player.Wait(0.5f);
 		Assert.True(Active("8SlikanjeKameromEkran"));
 		Assert.False(Active("Soba"));
-		// the first time the tutorial shows; there is no camera: no picture, and StartCamera stops where the code stops
+		// the first time the tutorial shows; the front camera's 4:3 picture fills the screen's height, mirrored
 		Assert.True(Active("Tutorijal"));
-		Assert.False(Active("SlikaPrava"));
-		Assert.Contains(Log, l => l.StartsWith("System.IndexOutOfRangeException"));
-		Assert.All(Engine.Exceptions, e => Assert.IsType<NullReferenceException>(e));
+		Transform picture = GameObject.Find("SlikaPrava").transform;
+		float x = 6.7f * Screen.height / Screen.width;
+		Assert.Equal(new Vector3(-x, x * 4 / 3, 1), picture.localScale);
 		Player.Click("Tutorijal");
 		Assert.False(Active("Tutorijal"));
+		// the other camera, the back one, is turned upside down
+		Player.Click("SwitchCameraDugme");
+		Player.Wait(0.5f);
+		Assert.Equal(new Vector3(-x, -x * 4 / 3, 1), picture.localScale);
 
 		// the pet is dragged, paused and unpaused, and reset to where it stood
 		Transform pet = GameObject.Find("ModelSlikanje").transform;
@@ -411,7 +428,7 @@ public class SettingsTests : TestScene
 		Assert.True(File.Exists(Path.Combine(DataDir, "EmmaTheCat", "Photo01.png")));
 		Assert.True(Active("9ShareEkran"));
 		Assert.False(Active("8SlikanjeKameromEkran"));
-		Assert.All(Engine.Exceptions, e => Assert.IsType<NullReferenceException>(e));
+		Assert.Empty(Engine.Exceptions);
 	}
 
 	[Fact]

@@ -165,10 +165,11 @@ namespace UnityEngine
 		public bool isFrontFacing { get; set; }
 	}
 
-	// There is no camera: no device is listed and a WebCamTexture stays blank.
+	// The device's cameras, back and front as Android lists them; a playing WebCamTexture gives blank 640x480 frames
+	// (16x16, as in Unity, until it plays).
 	public class WebCamTexture : Texture
 	{
-		public static WebCamDevice[] devices { get { return new WebCamDevice[0]; } }
+		public static WebCamDevice[] devices { get { return new[] { new WebCamDevice { name = "Camera 0" }, new WebCamDevice { name = "Camera 1", isFrontFacing = true } }; } }
 		public string deviceName;
 		public bool isPlaying { get; private set; }
 		public int videoRotationAngle { get { return 0; } }
@@ -176,8 +177,8 @@ namespace UnityEngine
 		public WebCamTexture() { }
 		public WebCamTexture(string deviceName) { this.deviceName = deviceName; }
 		public WebCamTexture(string deviceName, int w, int h) { this.deviceName = deviceName; }
-		public override int width { get { return 16; } set { } }
-		public override int height { get { return 16; } set { } }
+		public override int width { get { return isPlaying ? 640 : 16; } set { } }
+		public override int height { get { return isPlaying ? 480 : 16; } set { } }
 		public void Play() { isPlaying = true; }
 		public void Stop() { isPlaying = false; }
 		public void Pause() { isPlaying = false; }

@@ -60,11 +60,6 @@ public class KontrolaHraneNova : MonoBehaviour
         PodesiNaPocetku();
     }
 
-    void OnDisable()
-    {
-        PlayerPrefsX.SetIntArray("kolicinaNamirnicaPotions", kolicinaNamirnicaPotions);
-    }
-
 
     private void NapuniListuHrane() // OVDE JE I TVOJE PODESAVANJE
     {
@@ -846,6 +841,7 @@ public class KontrolaHraneNova : MonoBehaviour
     private void PojeoPotionsStvarno(int redBroj)
     {
         kolicinaNamirnicaPotions[redBroj]--;
+        PlayerPrefsX.SetIntArray("kolicinaNamirnicaPotions", kolicinaNamirnicaPotions);
         PojeoSaIndeksom(600 + redBroj);
     }
 

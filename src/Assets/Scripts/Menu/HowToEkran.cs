@@ -50,7 +50,7 @@ public class HowToEkran : MonoBehaviour {
 			kojiZvuk.PustiZvuk(0);
 			Komunikacija.moguNotifikacije = false;
 		
-			Application.LoadLevel(11);
+			Application.LoadLevel(22);
 		}
 	}
 	

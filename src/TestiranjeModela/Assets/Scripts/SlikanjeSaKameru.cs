@@ -81,7 +81,7 @@ public class SlikanjeSaKameru : MonoBehaviour {
 
 		KameraAktivna = false;
 
-		TeksturaKamera?.Stop ();
+		TeksturaKamera.Stop ();
 
 	}
 
@@ -255,7 +255,7 @@ public class SlikanjeSaKameru : MonoBehaviour {
 					TutorijalDeo1.SetActive (false);
 				}
 				else {
-					TeksturaKamera?.Stop ();
+					TeksturaKamera.Stop ();
 
 					transform.GetChild (0).GetChild (1).SendMessage ("ResetujModel");
 
@@ -315,7 +315,7 @@ public class SlikanjeSaKameru : MonoBehaviour {
 
 				else if (rez == "BackDugme") {
 					kojiZvuk.PustiZvuk(0);
-					TeksturaKamera?.Stop ();
+					TeksturaKamera.Stop ();
 					
 					
 					transform.GetChild (0).GetChild (1).SendMessage ("ResetujModel");
