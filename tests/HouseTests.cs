@@ -202,4 +202,24 @@ public class HouseTests : TestScene
 		Assert.Empty(Scheduled());
 		Assert.Empty(Engine.Exceptions);
 	}
+
+	[Fact]
+	public void TheShareScreenHandsThePhotoToTheActivityAndCloseOrBackBringTheRoomBack()
+	{
+		Home(5);
+		Player.Click("ScreenshotDugme");
+		Player.Wait(1);
+		Player.Click("ShareDugme");
+		Assert.Contains("currentActivity.DefaultShareSlike(" + System.IO.Path.Combine(DataDir, "EmmaTheCat", "Photo01.png") + ")", AndroidJavaObject.Calls);
+		Player.Click("xDugmeShare");
+		Assert.False(ScreenOn(9));
+		Assert.True(Active("ScreenshotDugme"));
+		Player.Click("ScreenshotDugme");
+		Player.Wait(1);
+		Assert.True(ScreenOn(9));
+		Player.Key("Escape");
+		Assert.False(ScreenOn(9));
+		Assert.True(Active("ScreenshotDugme"));
+		Assert.Empty(Engine.Exceptions);
+	}
 }

@@ -464,6 +464,7 @@ public static partial class Scenes
 		s.slika = Obj("SlikaShare", s.shareSlikeEkran);
 		s.SlikanaSlika1 = new Material((Shader)null) { name = "SlikanaSlika1" };
 		s.slika.Add<MeshRenderer>().material = s.SlikanaSlika1;
+		ShareButtons(s.shareSlikeEkran, hud, soba);
 
 		s.eggEkran = Obj("EggsCollectedEkran", null, false);
 		Button("xDugmeCollected", s.eggEkran);

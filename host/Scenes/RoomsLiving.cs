@@ -148,10 +148,14 @@ public static partial class Scenes
 		Button("CloseSviranjeDuggme", s.UgasiObjekat).At(-7.5f, 4.3f);
 		Button("ScreenshotDugme", s.UgasiObjekat).At(-6.5f, 4.3f);
 		ScreenCoinsHolder(r, s.UgasiObjekat, 6.5f, 4.3f);
-		s.shareSlikeEkran = r.Screen(9);
-		s.slika = Obj("SlikaKlavir", klavir, false);
+		// Its screenshot hides the piano screen and shows its own share screen, which closes back to it.
+		s.shareSlikeEkran = Obj("ShareKlavirEkran", null, false);
+		s.slika = Obj("SlikaKlavir", s.shareSlikeEkran);
 		s.SlikanaSlika1 = new Material((Shader)null) { name = "SlikanaSlika1" };
+		s.slika.Add<MeshRenderer>().material = s.SlikanaSlika1;
+		ShareButtons(s.shareSlikeEkran, r.HudCamera, screen);
 		SetLayer(screen, HudLayer);
+		SetLayer(s.shareSlikeEkran, HudLayer);
 	}
 
 	// Screen 18, the music room (the living room's piano button): five songs, the playlist, mute, the pet dancing.

@@ -309,8 +309,8 @@ public static partial class Scenes
 		return f;
 	}
 
-	// 9: the share screen: the picture just taken (ScreenShotKontroler sizes it and gives its material the photo) and
-	// the share buttons SrediDugmice lays out (the apps the activity found installed).
+	// 9: the share screen: the picture just taken (ScreenShotKontroler sizes it and gives its material the photo), its
+	// buttons; closing it brings the room back.
 	static void ShareScreen(Room r)
 	{
 		GameObject s = r.Screen(9);
@@ -318,11 +318,22 @@ public static partial class Scenes
 		slika.Add<MeshRenderer>().material = new Material((Shader)null) { name = "SlikanaSlika1" };
 		r.Slikaj.slika = slika;
 		r.Slikaj.SlikanaSlika1 = slika.GetComponent<MeshRenderer>().material;
+		ShareButtons(s, r.HudCamera, r.Soba);
+	}
+
+	// A share screen's buttons, seen by CAMERA: the share buttons SrediDugmice lays out (the apps the activity found
+	// installed; the default share and Tumblr always), the close button; ShareEkran closes back to what its opener hid.
+	static void ShareButtons(GameObject s, Camera camera, GameObject hidden)
+	{
 		SrediDugmice buttons = s.Add<SrediDugmice>();
-		buttons.HudCamera = r.HudCamera;
-		string[] names = { "ShareDugme", "InstagramDugme", "TwitterDugme", "FacebookDugme", "GalerijaDugme" };
+		buttons.HudCamera = camera;
+		string[] names = { "ShareDugme", "InstagramDugme", "TwitterDugme", "FacebookDugme", "TumblrDugme" };
 		buttons.DugmiciDole = new Transform[names.Length];
 		for (int i = 0; i < names.Length; i++) buttons.DugmiciDole[i] = Button(names[i], s).At(-2f + i, -4f).transform;
+		Button("xDugmeShare", s).At(3.5f, 4f);
+		ShareEkran e = s.Add<ShareEkran>();
+		e.HudCamera = camera;
+		e.prethodniEkran = hidden;
 	}
 
 	// 8: the selfie screen: the camera picture and the posing pet (child 0, 1: KontrolaModelaSlikanje, which the

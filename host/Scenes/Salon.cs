@@ -458,6 +458,7 @@ public static partial class Scenes
 		poza.shareSlikeEkran = share;
 		poza.slika = Obj("SlikaZaShare", share);
 		poza.SlikanaSlika1 = new Material((Shader)null) { name = "SlikanaSlika1" };
+		ShareButtons(share, hud, poziranje);
 
 		GameObject ruke = Obj("RukeHolderSve", hudRoot);
 		PodesiRukeManikir rh = ruke.Add<PodesiRukeManikir>();
@@ -521,15 +522,17 @@ public static partial class Scenes
 		GameObject ui = Obj("UI", sve);
 		GameObject meniObj = Obj("MeniSminkanje", ui);
 		KontrolaMenijaSminkanje meni = meniObj.Add<KontrolaMenijaSminkanje>();
+		// the menu's buttons, hidden while the photo is taken (the menu's own object keeps running the photo)
+		GameObject dugmici = Obj("DugmiciMeni", meniObj);
 		string[] vrste = { "SenkaDugme", "RumeniloDugme", "RuzDugme", "PuderDugme" };
 		meni.aktivnoObelezi = new GameObject[4];
 		for (int i = 0; i < 4; i++)
 		{
-			Button(vrste[i], meniObj).At(-2.4f, 1.2f - 0.6f * i, -0.5f);
-			meni.aktivnoObelezi[i] = Obj("Obelezi" + i, meniObj, false).At(-2.4f, 1.2f - 0.6f * i, -0.6f);
+			Button(vrste[i], dugmici).At(-2.4f, 1.2f - 0.6f * i, -0.5f);
+			meni.aktivnoObelezi[i] = Obj("Obelezi" + i, dugmici, false).At(-2.4f, 1.2f - 0.6f * i, -0.6f);
 		}
-		Button("xDugme", meniObj).At(2.4f, 1.4f, -0.5f);
-		Button("ScreenshotDugme", meniObj).At(2.4f, 0.8f, -0.5f);
+		Button("xDugme", dugmici).At(2.4f, 1.4f, -0.5f);
+		Button("ScreenshotDugme", dugmici).At(2.4f, 0.8f, -0.5f);
 
 		meni.vrsteSminke = new GameObject[4];
 		GameObject senke = meni.vrsteSminke[0] = Obj("Senke", sve).At(0, -1.1f, -0.5f);
@@ -592,7 +595,8 @@ public static partial class Scenes
 		meni.pozicijaZecice = zecica.transform;
 		meni.slika = Obj("SlikaZaShare", share);
 		meni.SlikanaSlika1 = new Material((Shader)null) { name = "SlikanaSlika1" };
-		meni.UgasiObjekat = ui;
+		meni.UgasiObjekat = dugmici;
+		ShareButtons(share, main, sve);
 	}
 
 	// SrediKapeIKose's list on the pet's head: hats 0-14, the headpieces of costumes 0-12, hats 15-21, those of costumes

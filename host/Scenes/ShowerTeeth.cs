@@ -141,6 +141,7 @@ public static partial class Scenes
 		t.slika = slika;
 		t.UgasiObjekat = hudRoot;
 		t.shareSlikeEkran = share;
+		ShareButtons(share, hud, scena);
 		t.novcic = novcic;
 		t.zvezdiceEfekat = zvezdice;
 		t.targetNovcic = coins;
@@ -253,5 +254,6 @@ public static partial class Scenes
 		p.slika = slika;
 		p.UgasiObjekat = dugmici;
 		p.shareSlikeEkran = share;
+		ShareButtons(share, hud, p.gameObject);
 	}
 }
