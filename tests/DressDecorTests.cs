@@ -322,4 +322,25 @@ public class DressDecorTests : TestScene
 		Assert.Contains("kape aktivne", Log);
 		Assert.Empty(Engine.Exceptions);
 	}
+
+	[Fact]
+	public void APremiumHatOpensTheFullGameScreenWhoseBuyAsksTheStoreAndBackReturnsToDressUp()
+	{
+		Home(2, 300);
+		Player.Click("DressUpDugme");
+		Player.Wait(1);
+		Clicks("KapeDugme", "StrelicaDesnoDugme", "StrelicaDesnoDugme", "StrelicaDesnoDugme", "StrelicaDesnoDugme", "StrelicaDesnoDugme");
+		Assert.Equal("Premium", Look("SelectDugme"));
+		Player.Click("SelectDugme");
+		Assert.True(ScreenOn(5));
+		Assert.False(Active("DressUpInterface"));
+		// the store is asked, nothing is bought; the back key closes the screen to dress-up
+		Player.Click("BuyFullGameDugme");
+		Assert.Contains("InAppKupovina arg: InAppFullGame", Log);
+		Player.Key("Escape");
+		Assert.False(ScreenOn(5));
+		Assert.True(Active("DressUpInterface"));
+		Assert.False(LevelKontroler.fullGame);
+		Assert.Empty(Engine.Exceptions);
+	}
 }

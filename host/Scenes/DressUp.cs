@@ -7,7 +7,8 @@ using static Build;
 // The dress-up scene, 3 for the big pet and 23 for the small one: the pet in front of the camera with its wardrobe
 // (DressCharacter "DressUpCharacter"), the interface (CharacterDressUpInterface) with the scrolling category bar
 // (Slajder_i_Kliker), arrows, the select button (SelectButtonInterface) and the colour wheel (SliderClickerRotational),
-// the coin shop and the Easter-egg screens over it (KontrolaProtokaKrozEkrane, its flow), and the loader back to the room
+// the screens over it (the rooms' full game, coin shop and what it opens; the Easter egg) and their flow
+// (KontrolaProtokaKrozEkrane), and the loader back to the room
 // it was opened from. The wardrobe is made by Wardrobe, which the rooms use too, so the pet shows the same look there.
 public static partial class Scenes
 {
@@ -221,15 +222,6 @@ public static partial class Scenes
 		protok.notEnoughCoinsDijalog = dijalozi.transform.GetChild(0).gameObject;
 		protok.rewardDijalog = dijalozi.transform.GetChild(1).gameObject;
 		protok.rewardText = Text("RewardText", protok.rewardDijalog);
-		GameObject shop = ekrani.transform.GetChild(6).gameObject;
-		Button("xDugmeShop", shop).At(3.5f, 4f);
-		foreach (string b in new[] { "PileOfCoinsDugme", "BagOfCoinsDugme", "ChestOfCoinsDugme", "VideoCoinsDugme" }) Button(b, shop).At(shop.transform.childCount - 3f, 1f);
-		ShopZaCoinsEkran sz = shop.Add<ShopZaCoinsEkran>();
-		sz.HudCamera = hud;
-		sz.kojiZvuk = zvuk;
-		sz.kontrolaProtoka = protok;
-		sz.libraryScreen = None();
-
 		GameObject eggScreen = ekrani.transform.GetChild(10).gameObject;
 		Button("xDugmeCollected", eggScreen);
 		Button("GoToDressUp", eggScreen).At(1, 0);
@@ -301,8 +293,17 @@ public static partial class Scenes
 		sc.cakeNumbers = Enumerable.Range(0, 3).Select(i => { GameObject g = Obj("TortaBroj" + i, torta); g.Add<SkinnedMeshRenderer>(); return g; }).ToArray();
 		Obj("TempHUD", hudRoot, false).Add<TempHUD>();
 
+		// The screens the select button and the coin shop open, as the rooms have them: the full game (5), the coin shop
+		// (6), the special offer (7), the newsletter, the mini games (4) and the piano they list.
+		Room r = new Room { Index = index, Small = small, MainCamera = main, HudCamera = hud, Soba = soba, Pet = pet, Velicina = pet.transform.GetChild(0).gameObject,
+			Loader = loader, Protok = protok, Ekrani = protok.ekrani, Dijalozi = protok.dijalozi, Zvuk = zvuk, Coins = coins };
+		ShopScreens(r);
+		r.Screen(6).GetComponent<ShopZaCoinsEkran>().subscribeEkran = SubscribeScreen(r, Obj("xmlParserSubscribe", kontrole).Add<xmlParserSubscribe>());
+
 		SetLayer(hudRoot, HudLayer);
 		SetLayer(ekrani, HudLayer);
 		SetLayer(dijalozi, HudLayer);
+		MiniGamesScreen(r);
+		PianoScreen(r);
 	}
 }

@@ -23,7 +23,8 @@ public static partial class Scenes
 		Obj("Igraj", oznake);
 	}
 
-	static partial void MiniGamesParts(Room r)
+	// The mini-games screen (4), which the coin shop opens too (in dress-up as well).
+	static MiniGamesEkran MiniGamesScreen(Room r)
 	{
 		GameObject screen = r.Screen(4);
 		MiniGamesEkran m = screen.Add<MiniGamesEkran>();
@@ -66,6 +67,12 @@ public static partial class Scenes
 		GameObject zvuk = Button("SoundOnOffDugme", screen).At(2.5f, 4.5f);
 		zvuk.Add<MiniGamesSoundButton>().SoundOFFLabel = Obj("SoundOffLabel", zvuk, false);
 		SetLayer(zvuk, 0);
+		return m;
+	}
+
+	static partial void MiniGamesParts(Room r)
+	{
+		MiniGamesEkran m = MiniGamesScreen(r);
 
 		// The tired dialog: drinking an owned energy potion there starts the game the pet was too tired for.
 		GameObject umoran = r.Dialog("2ToTiredDialog");

@@ -49,6 +49,53 @@ public static partial class Scenes
 		hats = Objs("Kapa", model, 3, false);
 	}
 
+	// Buy the full game (5) and the special offer (7): looks that change every 1.5 s, the buy button; the coin shop (6).
+	// Dress-up opens them too.
+	static void ShopScreens(Room r)
+	{
+		GameObject full = r.Screen(5);
+		Button("xDugmeBuyFullGame", full).At(3.5f, 4f);
+		BuyFullGameEkran bf = full.Add<BuyFullGameEkran>();
+		bf.kontrolaProtoka = r.Protok;
+		bf.kojiZvuk = r.Zvuk;
+		bf.HudCamera = r.HudCamera;
+		bf.BuyDugme = Button("BuyFullGameDugme", full).At(0, -3f);
+		bf.efekat = Obj("Efekat", full, false);
+		Looks(full, out bf.costumesOut, out bf.costumesHairs, out bf.OutFit, out bf.Naocare, out bf.Kape);
+		GameObject special = r.Screen(7);
+		Button("xDugmeBuyFullGame", special).At(3.5f, 4f);
+		SpecialOfferDijalog so = special.Add<SpecialOfferDijalog>();
+		so.HudCamera = r.HudCamera;
+		so.kojiZvuk = r.Zvuk;
+		so.kontrolaProtoka = r.Protok;
+		so.cenaTrenutna = Text("CenaTrenutna", special);
+		so.cenaSaPopustom = Text("CenaSaPopustom", special);
+		so.BuyDugme = Button("BuySpecialDugme", special).At(0, -3f);
+		so.efekat = Obj("Efekat", special, false);
+		Looks(special, out so.costumesOut, out so.costumesHairs, out so.OutFit, out so.Naocare, out so.Kape);
+
+		// The coin shop (6): three coin packs, a video for coins, the full game, the mini games, the newsletter, other apps.
+		GameObject shop = r.Screen(6);
+		Button("xDugmeShop", shop).At(3.5f, 4f);
+		ShopZaCoinsEkran sz = shop.Add<ShopZaCoinsEkran>();
+		sz.HudCamera = r.HudCamera;
+		sz.kojiZvuk = r.Zvuk;
+		sz.kontrolaProtoka = r.Protok;
+		sz.libraryScreen = None();
+		sz.subscribeEkran = r.Protok.subscribeDijalog;
+		sz.cenaPileOfCoins = Text("Cena", Button("PileOfCoinsDugme", shop).At(-2f, 1f));
+		sz.cenaBagOfCoins = Text("Cena", Button("BagOfCoinsDugme", shop).At(0f, 1f));
+		sz.cenaChestOfCoins = Text("Cena", Button("ChestOfCoinsDugme", shop).At(2f, 1f));
+		sz.videoDugme = Button("VideoCoinsDugme", shop).At(-2f, -1f);
+		foreach (string b in new[] { "FullGameShopDugme", "MiniGamesShopDugme", "SubscribeShopDugme" }) Button(b, shop).At(shop.transform.childCount - 6f, -2.5f);
+		TextMesh shopCoins = Text("CoinsText", shop);
+		r.Coins.brojCoinaTextovi = r.Coins.brojCoinaTextovi.Concat(new[] { shopCoins }).ToArray();
+		GameObject igre = Obj("DrugeIgre", shop);
+		KontrolaInstaliranih ki = igre.Add<KontrolaInstaliranih>();
+		ki.DecaIkonice = Objs("Ikonica", igre, 3);
+		ki.DecaIkoniceInstalirane = Objs("IkonicaInstalirana", igre, 3, false);
+	}
+
 	static partial void ProgressParts(Room r)
 	{
 		GameObject kontrole = r.Level.transform.parent.gameObject;
@@ -156,48 +203,7 @@ public static partial class Scenes
 			}
 		}
 
-		// Buy the full game (5) and the special offer (7): looks that change every 1.5 s, the buy button.
-		GameObject full = r.Screen(5);
-		Button("xDugmeBuyFullGame", full).At(3.5f, 4f);
-		BuyFullGameEkran bf = full.Add<BuyFullGameEkran>();
-		bf.kontrolaProtoka = r.Protok;
-		bf.kojiZvuk = r.Zvuk;
-		bf.HudCamera = r.HudCamera;
-		bf.BuyDugme = Button("BuyFullGameDugme", full).At(0, -3f);
-		bf.efekat = Obj("Efekat", full, false);
-		Looks(full, out bf.costumesOut, out bf.costumesHairs, out bf.OutFit, out bf.Naocare, out bf.Kape);
-		GameObject special = r.Screen(7);
-		Button("xDugmeBuyFullGame", special).At(3.5f, 4f);
-		SpecialOfferDijalog so = special.Add<SpecialOfferDijalog>();
-		so.HudCamera = r.HudCamera;
-		so.kojiZvuk = r.Zvuk;
-		so.kontrolaProtoka = r.Protok;
-		so.cenaTrenutna = Text("CenaTrenutna", special);
-		so.cenaSaPopustom = Text("CenaSaPopustom", special);
-		so.BuyDugme = Button("BuySpecialDugme", special).At(0, -3f);
-		so.efekat = Obj("Efekat", special, false);
-		Looks(special, out so.costumesOut, out so.costumesHairs, out so.OutFit, out so.Naocare, out so.Kape);
-
-		// The coin shop (6): three coin packs, a video for coins, the full game, the mini games, the newsletter, other apps.
-		GameObject shop = r.Screen(6);
-		Button("xDugmeShop", shop).At(3.5f, 4f);
-		ShopZaCoinsEkran sz = shop.Add<ShopZaCoinsEkran>();
-		sz.HudCamera = r.HudCamera;
-		sz.kojiZvuk = r.Zvuk;
-		sz.kontrolaProtoka = r.Protok;
-		sz.libraryScreen = None();
-		sz.subscribeEkran = r.Protok.subscribeDijalog;
-		sz.cenaPileOfCoins = Text("Cena", Button("PileOfCoinsDugme", shop).At(-2f, 1f));
-		sz.cenaBagOfCoins = Text("Cena", Button("BagOfCoinsDugme", shop).At(0f, 1f));
-		sz.cenaChestOfCoins = Text("Cena", Button("ChestOfCoinsDugme", shop).At(2f, 1f));
-		sz.videoDugme = Button("VideoCoinsDugme", shop).At(-2f, -1f);
-		foreach (string b in new[] { "FullGameShopDugme", "MiniGamesShopDugme", "SubscribeShopDugme" }) Button(b, shop).At(shop.transform.childCount - 6f, -2.5f);
-		TextMesh shopCoins = Text("CoinsText", shop);
-		r.Coins.brojCoinaTextovi = r.Coins.brojCoinaTextovi.Concat(new[] { shopCoins }).ToArray();
-		GameObject igre = Obj("DrugeIgre", shop);
-		KontrolaInstaliranih ki = igre.Add<KontrolaInstaliranih>();
-		ki.DecaIkonice = Objs("Ikonica", igre, 3);
-		ki.DecaIkoniceInstalirane = Objs("IkonicaInstalirana", igre, 3, false);
+		ShopScreens(r);
 
 		// The Easter eggs found (10): the egg, coins or an outfit, the way to dress-up.
 		GameObject jaja = r.Screen(10);
