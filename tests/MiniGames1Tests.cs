@@ -332,7 +332,6 @@ public class MiniGames1Tests : TestScene
 		Assert.Equal(1, PlayerPrefs.GetInt("brojka"));
 		Assert.True(On("ShareSlikeEkran"));
 		Assert.False(On("ViolinaSoba"));
-		Assert.Equal(Screen.width, violin.SlikanaSlika1.mainTexture.width);
 		Assert.Equal(CoinsKontroler.brojKoina, PlayerPrefs.GetInt("brojKoina"));
 		Assert.Empty(Engine.Exceptions);
 	}

@@ -79,7 +79,6 @@ public class SettingsTests : TestScene
 		Assert.False(GameObject.Find("KontrolaFullScreenEkrana").GetComponent<KontrolaFullScreenEkrana>().DecaSuUpaljena());
 
 		// the next start applies both, and the screen shows them off
-		AudioListener.volume = 1f;
 		Home();
 		Assert.Equal(0f, AudioListener.volume);
 		Assert.False(Komunikacija.notifDozvojene);

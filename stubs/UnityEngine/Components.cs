@@ -78,7 +78,6 @@ namespace UnityEngine
 		public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
 		public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
 		public Vector2 mainTextureScale { get { object v; return props.TryGetValue("_MainTex_ST", out v) ? (Vector2)v : new Vector2(1, 1); } set { props["_MainTex_ST"] = value; } }
-		public Vector2 mainTextureOffset { get { object v; return props.TryGetValue("_MainTex_Offset", out v) ? (Vector2)v : Vector2.zero; } set { props["_MainTex_Offset"] = value; } }
 		public Color GetColor(string n) { object v; return props.TryGetValue(n, out v) ? (Color)v : Color.white; }
 		public void SetColor(string n, Color c) { props[n] = c; }
 		public float GetFloat(string n) { object v; return props.TryGetValue(n, out v) ? (float)v : 0f; }
@@ -107,9 +106,6 @@ namespace UnityEngine
 			set { if (mats.Length == 0) mats = new Material[1]; mats[0] = value; instanced = true; }
 		}
 		public Material sharedMaterial { get { return mats.Length > 0 ? mats[0] : null; } set { if (mats.Length == 0) mats = new Material[1]; mats[0] = value; instanced = false; } }
-		public Material[] materials { get { return mats; } set { mats = value; } }
-		public Material[] sharedMaterials { get { return mats; } set { mats = value; } }
-		public bool isVisible { get { return enabled && gameObject.activeInHierarchy; } }
 
 		// Unity sends OnBecameVisible / OnBecameInvisible, after LateUpdate, when a renderer comes into or leaves the view of
 		// every camera whose culling mask holds its layer. There are no meshes: a renderer is the box of its object's scale.
@@ -173,7 +169,6 @@ namespace UnityEngine
 		public string deviceName;
 		public bool isPlaying { get; private set; }
 		public int videoRotationAngle { get { return 0; } }
-		public bool videoVerticallyMirrored { get { return false; } }
 		public WebCamTexture() { }
 		public WebCamTexture(string deviceName) { this.deviceName = deviceName; }
 		public WebCamTexture(string deviceName, int w, int h) { this.deviceName = deviceName; }
@@ -190,8 +185,6 @@ namespace UnityEngine
 		internal string stateName;
 		public float length { get; internal set; }
 		public float normalizedTime { get; internal set; }
-		public int shortNameHash { get { return Animator.StringToHash(stateName ?? ""); } }
-		public bool IsName(string n) { return n == stateName; }
 	}
 
 	// Keeps the state, triggers and parameters it is given and answers them back; state-machine scripts that the
@@ -204,7 +197,6 @@ namespace UnityEngine
 		public float speed = 1f;
 		public bool IsInPlayback { get; private set; }
 		public string CurrentState { get; private set; } = "";
-		public static int StringToHash(string n) { unchecked { int h = 17; foreach (char c in n) h = h * 31 + c; return h; } }
 		public void Play(string state) { Play(state, -1, 0f); }
 		public void Play(string state, int layer) { Play(state, layer, 0f); }
 		public void Play(string state, int layer, float normalizedTime)
@@ -216,7 +208,6 @@ namespace UnityEngine
 		}
 		public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layer) { return new AnimatorStateInfo { stateName = CurrentState, length = 1f }; }
 		public void SetTrigger(string n) { Triggers.Add(n); parameters[n] = true; }
-		public void ResetTrigger(string n) { parameters[n] = false; }
 		public void SetBool(string n, bool v) { parameters[n] = v; }
 		public bool GetBool(string n) { object v; return parameters.TryGetValue(n, out v) && v is bool && (bool)v; }
 		public void SetInteger(string n, int v) { parameters[n] = v; }
@@ -244,7 +235,6 @@ namespace UnityEngine
 		public bool Play() { Playing = Playing ?? "default"; return true; }
 		public bool Play(string n) { Playing = n; this[n].time = 0; return true; }
 		public void Stop() { Playing = null; }
-		public bool IsPlaying(string n) { return Playing == n; }
 		public IEnumerator<AnimationState> GetEnumerator() { return states.Values.GetEnumerator(); }
 		System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() { return GetEnumerator(); }
 	}
@@ -300,14 +290,12 @@ namespace UnityEngine
 		public Vector3[] Positions = new Vector3[0];
 		public float StartWidth, EndWidth;
 		public void SetVertexCount(int count) { Array.Resize(ref Positions, count); }
-		public int positionCount { get { return Positions.Length; } set { SetVertexCount(value); } }
 		public void SetPosition(int i, Vector3 p) { Positions[i] = p; }
 		public void SetWidth(float start, float end) { StartWidth = start; EndWidth = end; }
 	}
 
 	public class Font : Object { }
 	public enum TextAlignment { Left, Center, Right }
-	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
 
 	public class TextMesh : Component
 	{
@@ -317,7 +305,6 @@ namespace UnityEngine
 		public float characterSize = 1f;
 		public int fontSize;
 		public TextAlignment alignment;
-		public TextAnchor anchor;
 	}
 
 	// Unity 4's GUIText, still used by two sample scripts.

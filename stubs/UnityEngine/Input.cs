@@ -34,7 +34,6 @@ namespace UnityEngine
 		static Vector3 dragFrom;
 
 		public static Vector3 mousePosition { get; set; }
-		public static bool multiTouchEnabled { get; set; }
 		public static int touchCount { get { return touches.Count; } }
 		public static Touch GetTouch(int i) { return touches[i]; }
 		public static bool GetMouseButton(int b) { return held[b]; }
@@ -250,12 +249,11 @@ namespace UnityEngine
 		public bool isTrigger;
 	}
 	public class BoxCollider : Collider { public Vector3 center = Vector3.zero; public Vector3 size = Vector3.one; }
-	public class CapsuleCollider : Collider { public float radius = 0.5f, height = 2f; }
-	public class SphereCollider : Collider { public float radius = 0.5f; }
+	public class CapsuleCollider : Collider { }
 	public class MeshCollider : Collider { public Mesh sharedMesh; }
 	public class Collider2D : Behaviour { public bool isTrigger; }
 	public class BoxCollider2D : Collider2D { public Vector2 size = new Vector2(1, 1); }
-	public class Rigidbody : Component { public bool isKinematic; public bool useGravity = true; public Vector3 velocity; }
+	public class Rigidbody : Component { public bool isKinematic; public Vector3 velocity; }
 	public class Rigidbody2D : Component { public Vector2 velocity; }
 	public class Mesh : Object { }
 }

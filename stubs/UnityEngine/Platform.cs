@@ -80,9 +80,7 @@ namespace UnityEngine.EventSystems
 	public class EventSystem : Behaviour
 	{
 		public static EventSystem current { get; set; }
-		public GameObject currentSelectedGameObject { get; private set; }
-		public void SetSelectedGameObject(GameObject g) { currentSelectedGameObject = g; }
 	}
 }
 
-namespace UnityEngine.SocialPlatforms { public interface ILocalUser { bool authenticated { get; } } }
+namespace UnityEngine.SocialPlatforms { public interface ILocalUser { } }

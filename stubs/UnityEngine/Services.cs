@@ -32,8 +32,6 @@ namespace UnityEngine
 	{
 		public static float time { get; private set; }
 		public static float deltaTime { get; private set; }
-		public static float unscaledDeltaTime { get { return Engine.FrameStep; } }
-		public static float fixedDeltaTime { get { return deltaTime; } }
 		public static float timeScale = 1f;
 		public static float realtimeSinceStartup { get; private set; }
 		public static int frameCount { get; private set; }
@@ -58,7 +56,6 @@ namespace UnityEngine
 		public static NetworkReachability internetReachability { get { return NetworkReachability.NotReachable; } }
 		public static int targetFrameRate { get; set; }
 		public static int loadedLevel { get { return Engine.LoadedScene; } }
-		public static string loadedLevelName { get { return Engine.LoadedSceneName; } }
 		public static readonly List<string> OpenedUrls = new List<string>();
 		public static void OpenURL(string url) { OpenedUrls.Add(url); Debug.Log("[Application.OpenURL] " + url); }
 		public static void LoadLevel(int index) { SceneManagement.SceneManager.LoadScene(index); }
@@ -210,7 +207,7 @@ namespace UnityEngine
 	}
 
 	public enum ScreenOrientation { Portrait = 1, PortraitUpsideDown = 2, LandscapeLeft = 3, LandscapeRight = 4, AutoRotation = 5 }
-	public static class SleepTimeout { public const int NeverSleep = -1; public const int SystemSetting = -2; }
+	public static class SleepTimeout { public const int NeverSleep = -1; }
 
 	public static class Screen
 	{
@@ -262,7 +259,6 @@ namespace UnityEngine.SceneManagement
 	public struct Scene
 	{
 		public string name { get { return Engine.LoadedSceneName; } }
-		public int buildIndex { get { return Engine.LoadedScene; } }
 	}
 
 	public static class SceneManager

@@ -8,7 +8,6 @@ namespace UnityEngine.UI
 	public class Image : Graphic { public Sprite sprite; public float fillAmount = 1f; }
 	public class Selectable : Behaviour
 	{
-		public bool interactable = true;
 		public static Selectable Selected { get; private set; }
 		public void Select() { Selected = this; }
 	}
@@ -19,7 +18,6 @@ namespace UnityEngine.UI
 		public Text textComponent;
 		public bool isFocused { get; private set; }
 		public void ActivateInputField() { isFocused = true; Select(); }
-		public void DeactivateInputField() { isFocused = false; }
 	}
 	public class ScrollRect : Behaviour
 	{
