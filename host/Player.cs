@@ -261,6 +261,9 @@ public static class Player
 			}
 		}
 		catch (ArgumentException e) { Out.WriteLine(e.Message); }
+		catch (FormatException e) { Out.WriteLine(e.Message); }
+		catch (OverflowException e) { Out.WriteLine(e.Message); }
+		catch (IndexOutOfRangeException e) { Out.WriteLine(e.Message); }
 		return !Engine.QuitRequested;
 	}
 }
