@@ -38,6 +38,7 @@ public class DialogsControl : MonoBehaviour{
 		
 		
 		dialogs[arg].SetActive(true);
+		lastOpened = arg;
 
 		if(com != null)
 		{
