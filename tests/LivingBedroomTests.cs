@@ -324,6 +324,13 @@ public class LivingBedroomTests : TestScene
 		Player.Wait(0.5f);
 		Assert.Equal(2, Application.loadedLevel);
 		Assert.Equal(coins + 14, Prefs.GetInt("brojKoina"));
+
+		// a stopped song does not go on to the next one when its time is up
+		Home(5);
+		Player.Click("KlavirSobaDugme");
+		Player.Click("StopDugme");
+		Player.Wait(161f);
+		Assert.DoesNotContain(GameObject.Find("Pesme").GetComponents<AudioSource>(), a => a.isPlaying);
 		Assert.Empty(Engine.Exceptions);
 	}
 

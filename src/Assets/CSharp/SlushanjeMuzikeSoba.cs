@@ -313,6 +313,7 @@ public class SlushanjeMuzikeSoba : MonoBehaviour
 
 		pesmaJePustena = false;
 
+		StopCoroutine("PustiSledecuPesmu");
 		pesmeAudio[song].Stop();
 
 		ikonicePlay[song].SetActive(false);
