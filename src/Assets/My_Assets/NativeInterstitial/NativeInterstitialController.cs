@@ -74,6 +74,7 @@ public class NativeInterstitialController : MonoBehaviour {
 		if(!Komunikacija.instance.RegisterForDialog2())
 		{
 			gameObject.SetActive(false);
+			return;
 		}
 		prikazanDijalog = 2;
 		
@@ -109,6 +110,7 @@ public class NativeInterstitialController : MonoBehaviour {
 		if(!Komunikacija.instance.RegisterForDialog3())
 		{
 			gameObject.SetActive(false);
+			return;
 		}
 		prikazanDijalog = 3;
 		
