@@ -1149,7 +1149,7 @@ public class Komunikacija : MonoBehaviour {
 			{
 				iconBubble = null;
 			}
-			texturesMiniGames = nativeAdBubble.GetImageTextures();
+			texturesBubble = nativeAdBubble.GetImageTextures();
 			adtitleFace = nativeAdBubble.GetHeadlineText();
 			adCalltoActionFace = nativeAdBubble.GetCallToActionText();
 			adDescription = nativeAdBubble.GetBodyText();
