@@ -163,14 +163,17 @@ public class PustajZombije : MonoBehaviour {
 	void Pokreni(int arg)
 	{
 		int brojac = 0;
-		for (int i = 0; i < max; i++) {
+		for (int i = min; i < max; i++) {
 			if (obicniHolder.GetChild (i).gameObject.activeInHierarchy == false) {
 				brojac++;
 			}
 		}
-		pomocniNiz = new int[brojac];
-		int j = 0;
-		for (int i = 0; i < max; i++) {
+		if (brojac == 0) {
+			return;
+		}
+		pomocniNiz = new int[min + brojac];
+		int j = min;
+		for (int i = min; i < max; i++) {
 			if (obicniHolder.GetChild (i).gameObject.activeInHierarchy == false) {
 				pomocniNiz [j] = i;
 				j++;
