@@ -86,7 +86,7 @@ public class xmlParserCatchTheChicken : MonoBehaviour
         {
 
             Tekstovi[i].text = parent.ChildNodes[brojkeZaTekstove[i]].InnerText;
-            ScaleSizeFactor = float.Parse(parent.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+            ScaleSizeFactor = float.Parse(parent.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 
             SizeVektor.x = ScaleSizeFactor;
             SizeVektor.y = ScaleSizeFactor;
