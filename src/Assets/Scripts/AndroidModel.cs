@@ -62,7 +62,7 @@ public class AndroidModel{
         Obj.CallStatic("showVideoAd", adtype);
     }
 	public static void AdShowLog(string type){
-		AndroidJavaObject Obj = new AndroidJavaObject ("android.util.Log");
+		AndroidJavaClass Obj = new AndroidJavaClass ("android.util.Log");
 		Obj.CallStatic<int> ("e","xxz", type);
 	}
 
