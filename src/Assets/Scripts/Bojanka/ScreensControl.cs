@@ -109,6 +109,8 @@ public class ScreensControl : MonoBehaviour
         }
 
 
+        lastOpened = arg;
+
         if (screens[arg] != null)
             screens[arg].SetActive(true);
     }
