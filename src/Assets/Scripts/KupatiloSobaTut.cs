@@ -77,7 +77,7 @@ public class KupatiloSobaTut : MonoBehaviour {
 		zavesa.position = pocPozZavesa;
 	}
 
-	void Start() {
+	void Awake() {
 
 		Sirina = Screen.width;
 		pocPozZavesa = zavesa.position;
