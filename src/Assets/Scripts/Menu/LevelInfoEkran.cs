@@ -113,7 +113,7 @@ public class LevelInfoEkran : MonoBehaviour {
 		if(TouchScreenKeyboard.isSupported){
 			if(keyboard != null){
 				if(keyboard.text.Length < 14 && keyboard.text.Length != 0){
-					if(PlayerPrefs.GetString("language")=="Arapski"){
+					if(PlayerPrefs.GetString("jezik","Engleski")=="Arapski"){
 						temp =ArabicSupport.ArabicFixer.Fix(keyboard.text);
 						ime_karaktera_tekst.text = ArabicSupport.ArabicFixer.Fix(keyboard.text.ToString());
 					}else {
