@@ -44,6 +44,8 @@ public class izborRuke : MonoBehaviour {
 	}
 
 	public void ResetujCrvenilo(){
+		crvenoGore = 0;
+		crvenoDole = 0;
 		for (int i = 0; i < transform.childCount; i++) 
 		{
 			transform.GetChild(i).transform.GetChild(0).GetComponent<SpriteRenderer>().color = new Color(255 , 255 , 255 , 0) ;
