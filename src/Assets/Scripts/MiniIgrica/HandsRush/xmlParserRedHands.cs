@@ -56,7 +56,7 @@ public class xmlParserRedHands : MonoBehaviour {
 
 		for (int i = 0; i < brojkeZaTekstove.Length; i++) {
 			Tekstovi[i].text = rootNode.ChildNodes[brojkeZaTekstove[i]].InnerText;
-			test = float.Parse(rootNode.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+			test = float.Parse(rootNode.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 			scaleTest.x = test;
 			scaleTest.y = test;
 			scaleTest.z = test;
