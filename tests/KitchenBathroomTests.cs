@@ -200,6 +200,8 @@ public class KitchenBathroomTests : TestScene
 		Assert.Equal(2, GameObject.Find("PandaPranjeZuba").GetComponent<Animator>().GetInteger("IntSwitch"));
 		Assert.Equal(25, Prefs.GetInt("trenutnaVrednostCistoceZuba"));
 		Assert.Equal(25, Prefs.GetInt("TrenutniPoeni"));
+		Brush("UstaKolGoreSredina");                 // the clean teeth brushed again count no more
+		Assert.Equal(25, Prefs.GetInt("TrenutniPoeni"));
 		Player.Wait(1.5f);
 		Assert.Equal(355, Prefs.GetInt("brojKoina"));
 		Player.Click("CloseDugme");

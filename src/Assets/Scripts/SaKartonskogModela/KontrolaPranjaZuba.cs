@@ -357,12 +357,16 @@ public class KontrolaPranjaZuba : MonoBehaviour
 					animacijePranjeZuba.OpraoZube();
 					efekatKadOpereZube.SetActive(true);
 					PlayerPrefs.SetInt("trenutnaVrednostCistoceZuba", 25);
-					int vrednost = PlayerPrefs.GetInt("TrenutniPoeni");
-					PlayerPrefs.SetInt("TrenutniPoeni", vrednost + 25);
-					if (GameObject.Find("brojacAchivement") != null)
-                    {
-                        GameObject.Find("brojacAchivement").GetComponent<AchCounter>().OpraoZube();
-                    }
+					if (prljaviSuMuZubi)
+					{
+						prljaviSuMuZubi = false;
+						int vrednost = PlayerPrefs.GetInt("TrenutniPoeni");
+						PlayerPrefs.SetInt("TrenutniPoeni", vrednost + 25);
+						if (GameObject.Find("brojacAchivement") != null)
+						{
+							GameObject.Find("brojacAchivement").GetComponent<AchCounter>().OpraoZube();
+						}
+					}
 					StartCoroutine("PustiIdlePranjeZuba");
 					kojiZvuk.PustiZvuk(3);
 					if (kom!=null)
