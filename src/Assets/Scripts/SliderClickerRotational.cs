@@ -105,7 +105,7 @@ public class SliderClickerRotational : MonoBehaviour {
 				}
 				else
 				{
-					krajnji_ugao = Mathf.Round (ugao / korak) * korak;
+					Kliknuto_Dugme (Mathf.RoundToInt (ugao / korak));
 				}
 			}
 		}
