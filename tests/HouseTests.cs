@@ -220,6 +220,14 @@ public class HouseTests : TestScene
 		Player.Key("Escape");
 		Assert.False(ScreenOn(9));
 		Assert.True(Active("ScreenshotDugme"));
+
+		// the activity reports Instagram installed: its button is shown among the laid-out ones and shares the photo
+		GameObject.Find("Komunikacija").SendMessage("PodesavamAkoImaInstalirane", "instagram");
+		Player.Click("ScreenshotDugme");
+		Player.Wait(1);
+		Assert.True(Active("InstagramDugme") && !Active("TwitterDugme"));
+		Player.Click("InstagramDugme");
+		Assert.Contains(AndroidJavaObject.Calls, c => c.StartsWith("currentActivity.ShareSlikeIN(" + System.IO.Path.Combine(DataDir, "EmmaTheCat")));
 		Assert.Empty(Engine.Exceptions);
 	}
 }

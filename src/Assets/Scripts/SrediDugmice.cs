@@ -60,7 +60,7 @@ public class SrediDugmice : MonoBehaviour {
 		if (PlayerPrefs.HasKey ("ImaInstagram")) 
 		{
 			brojDugmica++;
-			DugmiciDole[1].gameObject.SetActive (false);
+			DugmiciDole[1].gameObject.SetActive (true);
 		}
 		else
 		{
@@ -70,7 +70,7 @@ public class SrediDugmice : MonoBehaviour {
  		if (PlayerPrefs.HasKey ("ImaTwitter")) 
 		{
 			brojDugmica++;
-			DugmiciDole[2].gameObject.SetActive (false);
+			DugmiciDole[2].gameObject.SetActive (true);
 		}
 		else
 		{
@@ -80,7 +80,7 @@ public class SrediDugmice : MonoBehaviour {
 		if (PlayerPrefs.HasKey ("ImaFacebook")) 
 		{
 			brojDugmica++;
-			DugmiciDole[3].gameObject.SetActive (false);
+			DugmiciDole[3].gameObject.SetActive (true);
 		}
 		else
 		{
