@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Xml;
+using System.Globalization;
 using ArabicSupport;
 
 public class xmlParser : MonoBehaviour {
@@ -105,7 +106,7 @@ public class xmlParser : MonoBehaviour {
 		{
 			Tekstovi [i].text = (rootNode.ChildNodes[brojkeZaTekstove[i]].InnerText);
 			
-			velicina = float.Parse(rootNode.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString() );
+			velicina = float.Parse(rootNode.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), CultureInfo.InvariantCulture );
 
 			noviScale.x = velicina;
 			noviScale.y = velicina;
@@ -171,7 +172,7 @@ public class xmlParser : MonoBehaviour {
 		
 		XmlNode rootNode = doc.FirstChild;
 
-		velicina = float.Parse(rootNode.ChildNodes[ brojkeZaTekstove[arg ] ].Attributes[0].Value.ToString());
+		velicina = float.Parse(rootNode.ChildNodes[ brojkeZaTekstove[arg ] ].Attributes[0].Value.ToString(), CultureInfo.InvariantCulture);
 
 		string detektujTekst = rootNode.ChildNodes[arg].InnerText;
 
