@@ -121,7 +121,10 @@ public class xmlParserPrvaScena : MonoBehaviour {
 			Tekstovi[i].font = taiFont;
 			Tekstovi[i].GetComponent<Renderer>().material = taiMaterijal;
 
-			Tekstovi[i].transform.position = new Vector3( Tekstovi[i].transform.position.x, Tekstovi[i].transform.position.y - 0.5f, Tekstovi[i].transform.position.z);
+			if(!BioTaiJezik)
+			{
+				Tekstovi[i].transform.position = new Vector3( Tekstovi[i].transform.position.x, Tekstovi[i].transform.position.y - 0.5f, Tekstovi[i].transform.position.z);
+			}
 		}
 	}
 	
