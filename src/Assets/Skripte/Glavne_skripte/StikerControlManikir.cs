@@ -77,7 +77,6 @@ public class StikerControlManikir : MonoBehaviour {
         nameClose = gameObject.transform.GetChild (1).GetChild (0).gameObject.name;
         nameScale = gameObject.transform.GetChild (1).GetChild (1).gameObject.name;
         nameOK = gameObject.transform.GetChild (1).GetChild (3).gameObject.name;
-        rez2dKamera = RaycastFunctCamera (Input.mousePosition);
 
         if (Input.GetMouseButtonDown (0)) {
 
