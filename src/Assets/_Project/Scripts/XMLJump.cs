@@ -67,7 +67,7 @@ public class XMLJump : MonoBehaviour {
 		for (int i = 0; i < brojkeZaTekstove.Length; i++) {
             Tekstovi[i].text = cvorGlavni.ChildNodes[brojkeZaTekstove[i]].InnerText;
 
-            pom = float.Parse(cvorGlavni.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+            pom = float.Parse(cvorGlavni.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 
             myScale.x = pom;
             myScale.y = pom;
