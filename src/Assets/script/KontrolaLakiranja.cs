@@ -217,7 +217,7 @@ public class KontrolaLakiranja : MonoBehaviour
                         decalMask.transform.parent = holderDecalsMask;
                         decalMask.transform.localPosition = hitPointInText;
                         decalMask.transform.localScale = scaleDecal;
-                        decal.GetComponent<SpriteRenderer>().color = bojaDecal;
+                        decalMask.GetComponent<SpriteRenderer>().color = bojaDecal;
                     }
                     else
                     {
