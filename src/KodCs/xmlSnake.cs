@@ -101,7 +101,7 @@ public class xmlSnake : MonoBehaviour {
         {
 
             Tekstovi[i].text = igra.ChildNodes[brojkeZaTekstove[i]].InnerText;
-            velicinaLok = float.Parse(igra.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+            velicinaLok = float.Parse(igra.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 
             temp.x = velicinaLok;
             temp.y = velicinaLok;
