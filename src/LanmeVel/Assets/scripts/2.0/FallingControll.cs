@@ -111,6 +111,7 @@ public class FallingControll : MonoBehaviour
             sum += levelSetup[i];
         }
 
+        canThrowObject2 = true;
         if (sizeTwoPositions.Count == 0)
         {
             canThrowObject2 = false;
@@ -141,6 +142,7 @@ public class FallingControll : MonoBehaviour
 
         }
         Debug.Log("pozicije: " + sizeThreePositions.Count);
+        canThrowObject3 = true;
         if (sizeThreePositions.Count == 0)
         {
                               canThrowObject3 = false;
