@@ -150,6 +150,14 @@ public class SalonTests : TestScene
 	public void PoseAndPhotoResetAfterConfirmingAndCloseBackToTheRoom()
 	{
 		Home();
+		Enter(27, 0);
+		Player.Click("Animacija3Dugme");             // the bedroom's: the day's first manicure brings its reward back there
+		Player.Wait(1f);
+		Player.Click("DugmeClose");
+		Player.Wait(1f);
+		Assert.Equal(27, Engine.LoadedScene);
+		Assert.True(On("RewardDijalog"));
+
 		Prefs.SetInt("PostavljenNaPrst0", 0);
 		Prefs.SetString("PostavljenaBojaNaPrst0", "FF0000FF");
 		Enter(24, 0);

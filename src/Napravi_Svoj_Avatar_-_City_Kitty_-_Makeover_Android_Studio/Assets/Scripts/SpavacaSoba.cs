@@ -69,6 +69,10 @@ public class SpavacaSoba : MonoBehaviour
 	{
 		zvuci.ZaustaviJedanZvuk(56);
 
+		if (kom == null && GameObject.Find ("Komunikacija") != null) {
+			kom = GameObject.Find ("Komunikacija").GetComponent<Komunikacija> ();
+		}
+
 		PodesiModelIKameru ();
 		DressUpIzSpavace = false;
 
