@@ -79,7 +79,7 @@ public class xmlParserSubscribe : MonoBehaviour {
 			Tekstovi [i].text = node.ChildNodes [brojkeZaTekstove [i]].InnerText;
 
 
-			f= float.Parse(node.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString());
+			f= float.Parse(node.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 			v.x = f;
 			v.y = f;
 			v.z = f;
