@@ -855,6 +855,7 @@ public class KontrolaMatriceExpert : MonoBehaviour {
 	void Move(string lok){
 		if (!zabraniMove) {
 			StopCoroutine ("PozoviMove");
+			int brojRepovaPre = sviRepovi.Count;
 			bool pojeoJednu = false;
 			int trX = pozicijaGlaveX;
 			int trY = pozicijaGlaveY;
@@ -994,6 +995,11 @@ public class KontrolaMatriceExpert : MonoBehaviour {
 				matriceStanja.Insert (0, tempMat);
 				if (matriceStanja.Count > 20) {
 					matriceStanja.RemoveAt (matriceStanja.Count - 1);
+				}
+				sviRepovi.RemoveRange (0, sviRepovi.Count - brojRepovaPre);
+				sviRepovi.Insert (0, new List<poljeMatrice> (tail));
+				while (sviRepovi.Count > matriceStanja.Count) {
+					sviRepovi.RemoveAt (sviRepovi.Count - 1);
 				}
 
 				if (naSamrti) {
