@@ -87,6 +87,7 @@ public class EmailSubscription : MonoBehaviour {
 	{
 		loader.SetActive(false);
 		prebacio=false;
+		mozeKlik=true;
 		StopCoroutine("sacekajMalo");
 	}
 	
