@@ -63,7 +63,7 @@ public class LevelKontroler : MonoBehaviour {
         
 
         Poeni = PlayerPrefs.GetInt("TrenutniPoeni");
-        level = PlayerPrefs.GetInt("TrenutniLevel",150);
+        level = PlayerPrefs.GetInt("TrenutniLevel",1);
   
        
     }
@@ -272,7 +272,8 @@ public class LevelKontroler : MonoBehaviour {
 
         PlayerPrefs.SetInt("TrenutniLevel", level);
         PlayerPrefs.SetInt("TrenutniPoeni", 0);
-        kom.RazneFunkcije("PodesiLevel");
+        if (kom != null)
+            kom.RazneFunkcije("PodesiLevel");
         OdnosTemp = 0f;
 
         progressFillImage.fillAmount = OdnosTemp;
