@@ -30,6 +30,7 @@ public class CoinsKontroler : MonoBehaviour {
 		Debug.Log ("Povecavam broj koina");
 		brojKoina += broj;
 
+		PlayerPrefs.SetInt ("brojKoina", brojKoina);
 		PlayerPrefs.Save();
 
 	}
