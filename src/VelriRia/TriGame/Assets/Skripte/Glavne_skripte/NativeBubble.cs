@@ -21,11 +21,13 @@ public class NativeBubble : MonoBehaviour {
 
 		if(!Komunikacija.instance.RegisterForBubble(ctaButton, iconButton, adchoiceButton)){
 			this.gameObject.SetActive(false);
+			return;
 		}
 
 
 		if (!Komunikacija.instance.unifiedNativeAdFullyLoadedBubble) {
 			this.gameObject.SetActive (false);
+			return;
 		}
 
 		if (Komunikacija.instance.iconBubble != null) {
