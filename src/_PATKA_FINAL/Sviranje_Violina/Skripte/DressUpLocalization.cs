@@ -127,7 +127,7 @@ public class DressUpLocalization : MonoBehaviour
 		mojDoktor.LoadXml(aset.ToString());
 		XmlNode rootNode = mojDoktor.FirstChild;
 		
-		fljot = float.Parse(rootNode.ChildNodes[arg].Attributes[0].Value.ToString());
+		fljot = float.Parse(rootNode.ChildNodes[arg].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture);
 		
 		string o = rootNode.ChildNodes[arg].InnerText;
 		Debug.Log("Tekst je "+o);
