@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections;
 
 public class KontrolaZvuka : MonoBehaviour 
 {
@@ -96,7 +97,6 @@ public class KontrolaZvuka : MonoBehaviour
 		float FadeTime = 0.1f;
 		float startLevel = 0;
 		float targetLevel = 0;
-		float lerpTime = 0;
 		
 		if (FadeIn) 
 		{
@@ -109,13 +109,18 @@ public class KontrolaZvuka : MonoBehaviour
 			targetLevel = 0;
 		}
 		
-		lerpTime = 0;
 		float myLerpStep = 1/FadeTime;
+		StartCoroutine(FadeRutina(startLevel, targetLevel, myLerpStep, zvuk));
+	}
+	
+	private IEnumerator FadeRutina(float startLevel, float targetLevel, float myLerpStep, int zvuk)
+	{
+		float lerpTime = 0;
 		while(lerpTime <= 1)
 		{
 			lerpTime += myLerpStep * Time.deltaTime;
 			Zvuci[zvuk].volume = Mathf.Lerp (startLevel, targetLevel, lerpTime);
-			
+			yield return null;
 		}
 	
 		
