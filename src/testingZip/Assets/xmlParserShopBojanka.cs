@@ -1,5 +1,6 @@
 using UnityEngine;
 using System.Xml;
+using System.Globalization;
 using ArabicSupport;
 
 public class xmlParserShopBojanka : MonoBehaviour
@@ -79,7 +80,7 @@ public class xmlParserShopBojanka : MonoBehaviour
 			if (Tekstovi[i] != null) {
 				Tekstovi [i].text = node.ChildNodes [brojkeZaTekstove [i]].InnerText.ToString ();
 				
-				vel = float.Parse (node.ChildNodes [brojkeZaTekstove [i]].Attributes [0].Value.ToString ());
+				vel = float.Parse (node.ChildNodes [brojkeZaTekstove [i]].Attributes [0].Value.ToString (), CultureInfo.InvariantCulture);
 				skorul.x = vel;
 				skorul.y = vel;
 				skorul.z = vel;
@@ -186,7 +187,7 @@ public class xmlParserShopBojanka : MonoBehaviour
 
         XmlNode node = doc.FirstChild;
 
-        vel = float.Parse(node.ChildNodes[arg].Attributes[0].Value.ToString());
+        vel = float.Parse(node.ChildNodes[arg].Attributes[0].Value.ToString(), CultureInfo.InvariantCulture);
 
 
 
