@@ -96,7 +96,7 @@ public class xmlParserPrvaScena : MonoBehaviour {
 		{
 			Tekstovi [i].text = (rootNode.ChildNodes[brojkeZaTekstove[i]].InnerText);
 			
-			velicina = float.Parse(rootNode.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString() );
+			velicina = float.Parse(rootNode.ChildNodes[brojkeZaTekstove[i]].Attributes[0].Value.ToString(), System.Globalization.CultureInfo.InvariantCulture );
 			
 			noviScale.x = velicina;
 			noviScale.y = velicina;
