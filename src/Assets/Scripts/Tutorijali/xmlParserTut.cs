@@ -74,7 +74,8 @@ public class xmlParserTut : MonoBehaviour
         {
             Tekstovi[j].font = taiFont;
             Tekstovi[j].GetComponent<Renderer>().material = taiMaterijal;
-            Tekstovi[j].transform.position = new Vector3(Tekstovi[j].transform.position.x, Tekstovi[j].transform.position.y - 0.4f, Tekstovi[j].transform.position.z);
+            if (!BioTaiJezik)
+                Tekstovi[j].transform.position = new Vector3(Tekstovi[j].transform.position.x, Tekstovi[j].transform.position.y - 0.4f, Tekstovi[j].transform.position.z);
         }
     }
     private void VartiObicanFont()
