@@ -3,7 +3,7 @@ using ArabicSupport;
 using UnityEngine;
 using UnityStandIn;
 
-// The start (issue 6): launch, the age question (31), the tutorial (22) and their texts, through the host's builders.
+// The start: launch, the age question (31), the tutorial (22) and their texts, through the host's builders.
 public class StartTests : TestScene
 {
 	static GameObject Find(string name) { return GameObject.Find(name); }
