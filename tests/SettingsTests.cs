@@ -229,6 +229,7 @@ public class SettingsTests : TestScene
 		Prefs.SetInt("TrenutniLevel", 9);
 		Prefs.SetInt("kojeKape", 3);
 		Prefs.SetInt("SelektovanZidDnevna", 2);
+		PlayerPrefsX.SetIntArray("kolicinaNamirnicaDrinks", new[] { 1, 1, 1, 1, 1, 1, 1, 1 });
 		GameObject before = GameObject.Find("Soba");
 
 		// loading asks; No stays, Yes restores the save and reloads the house
@@ -251,6 +252,7 @@ public class SettingsTests : TestScene
 		Assert.True(SettingsEkran.muzika);
 		Assert.Equal(-1, Prefs.GetInt("kojeKape"));
 		Assert.Equal(0, Prefs.GetInt("SelektovanZidDnevna"));
+		Assert.Equal("1|1|1|1|1|1|1|1", Prefs.GetString("kolicinaNamirnicaDrinks"));
 		KontrolaEnergija needs = GameObject.Find("EnergyController").GetComponent<KontrolaEnergija>();
 		Assert.Equal(energies, new[] { needs.VratiEnergijuDnevna(), needs.VratiEnergijuKuhinja() });
 		Assert.Empty(Engine.Exceptions);

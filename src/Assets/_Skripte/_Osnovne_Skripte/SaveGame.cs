@@ -783,7 +783,7 @@ public class SaveGame : MonoBehaviour {
 		PlayerPrefs.SetInt ("PoeniBroj", ScoreZaJump);			
 		PlayerPrefs.SetInt ("ScoreMajmuni", ScoreZaCatchtheFood);
 		//NAMIRNICE
-		PlayerPrefsX.SetIntArray ("kolicinaNamirnicaDrinks", kolicinaNamirnicaPotions);
+		PlayerPrefsX.SetIntArray ("kolicinaNamirnicaPotions", kolicinaNamirnicaPotions);
 		for (int i = 0; i < kolicinaNamirnicaPotions.Length; i++) {
 			Debug.Log ("kolicinaNamirnicaPotions" + (i).ToString () + " : " + kolicinaNamirnicaPotions [i]);
 		}
