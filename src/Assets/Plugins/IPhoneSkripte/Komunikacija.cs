@@ -130,8 +130,8 @@ public class Komunikacija : MonoBehaviour {
 		Color[] nokti = tekturaZaNokti.GetPixels ();
 		Color[] noktiBezStikera = tekturaZaNoktiBezStikera.GetPixels ();
 		for (int i = 0; i < nokti.Length; i++) {
-			nokti[i] = new Color (nokti[i].r + 0.1f, nokti[i].g + 0.1f, nokti[i].b + 0.1f);
-			noktiBezStikera[i] = new Color (noktiBezStikera[i].r + 0.1f, noktiBezStikera[i].g + 0.1f, noktiBezStikera[i].b + 0.1f);
+			nokti[i] = new Color (nokti[i].r + 0.1f, nokti[i].g + 0.1f, nokti[i].b + 0.1f, nokti[i].a);
+			noktiBezStikera[i] = new Color (noktiBezStikera[i].r + 0.1f, noktiBezStikera[i].g + 0.1f, noktiBezStikera[i].b + 0.1f, noktiBezStikera[i].a);
 		}
 		tekturaZaNokti.SetPixels (nokti);
 		tekturaZaNokti.Apply ();
