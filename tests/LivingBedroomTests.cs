@@ -189,6 +189,7 @@ public class LivingBedroomTests : TestScene
 
 		// the next launch still counts down; 12 hours on, the second gift is the first special outfit
 		Home(5);
+		Player.Wait(1f);
 		Assert.Equal("11:59", Text("VremeText"));
 		Prefs.SetString("NovoVremeKlikaNaPoklon", DateTime.Now.AddSeconds(-1).ToBinary().ToString());
 		Home(5);
